@@ -1,0 +1,14 @@
+using Com.Google.Android.Gms.Common.Api;
+using Com.Google.Android.Gms.Common;
+using Com.Google.Android.Gms.Games.Stats;
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+	/// <summary>
+	/// Extends Result, so getStatus() is available next to the stats.
+	/// </summary>
+	public interface Stats_LoadPlayerStatsResult : Result
+	{
+		PlayerStats getPlayerStats();
+	}
+}

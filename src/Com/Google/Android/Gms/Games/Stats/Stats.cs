@@ -1,0 +1,14 @@
+using Com.Google.Android.Gms.Common.Api;
+using Com.Google.Android.Gms.Common;
+using Com.Google.Android.Gms.Games.Stats;
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+	public interface Stats
+	{
+		/// <summary>
+		/// Parameter names follow their type and position.
+		/// </summary>
+		PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+	}
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using GooglePlayGames.BasicApi;
+
+namespace GooglePlayGames.BasicApi.Events {
+  public interface IEventsClient {
+    void FetchAllEvents(DataSource source,
+        System.Action<ResponseStatus, List<IEvent>> callback);
+
+    void FetchEvent(DataSource source, string eventId,
+        System.Action<ResponseStatus, IEvent> callback);
+
+    /// <summary>
+    /// The step count is unsigned, so an event can only be increased.
+    /// </summary>
+    void IncrementEvent(string eventId, uint stepsToIncrement);
+  }
+}
