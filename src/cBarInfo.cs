@@ -189,7 +189,7 @@ public class cBarInfo : MonoBehaviour{
             {
                 // If the bar cannot be upgraded, a shop popup opens only for Coin; Force does
                 // nothing.
-                if (_barinfomation._money == _eMoney.Coin)
+                if (_barinfomation._money == _eMoney.Momey)
                 {
                     cManagerMainScene._GetInst()._shopManager._CreatePopupGoShop(cManagerMainScene._GetInst()._barManager.transform, _barinfomation._money);
                 }

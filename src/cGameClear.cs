@@ -635,50 +635,50 @@ public class cGameClear : MonoBehaviour
                     case 1:
                         // 히트 스파이키(빨강)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Spiky);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Spiky);
                         break;
                     case 4:
                         // 테트라 (일렉트릭)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Lightning);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Lightning);
                         break;
                     case 6:
                         // 미니(미스트)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Mist);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Mist);
                         break;
                     case 9:
                         // 큐브 (윈드 )
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
                         // 다이아몬(자석)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Magnet);
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Wind);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Magnet);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Wind);
                         break;
                     case 13:
                         // 펌퍼킨(전자)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Digitizing);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Digitizing);
                         break;
                     case 18:
                         // 하트 (우라노스)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Uranus);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Uranus);
                         break;
                     case 23:
                         // 와인드(마샤)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Marcia);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Marcia);
                         break;
                     case 26:
                         // 사이드 (ㅅㅎ)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.NebirosWarhead);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.NebirosWarhead);
                         break;
                     case 30:
                         // 사이드 (ㅅㅎ)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.NebirosMachine);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.NebirosMachine);
                         break;
                 }
                 break;
@@ -688,55 +688,55 @@ public class cGameClear : MonoBehaviour
                     case 1:
                         // 노쓍(옐로우)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Yellow);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Yellow);
                         break;
                     case 2:
                         // 코인 (화산)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.VolcanCoin);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.VolcanCoin);
                         break;
                     case 4:
                         // 파이프 (화산)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.VolcanPipe);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.VolcanPipe);
                         break;
                     case 7:
                         // 뱀부(스핀)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Spin);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Spin);
                         break;
                     case 10:
                         // 클리프 (바실)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Basilo);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Basilo);
                         break;
                     case 15:
                         // 딤 (화산)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Up);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Up);
                         break;
                     case 17:
                         // 포이즌(에이스핀커)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Acespinker);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Acespinker);
                         break;
                     case 20:
                         // 포션 (시드)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Sid);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Sid);
                         break;
                     case 25:
                         // 두피 (시드)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();       
                         // 실버 (시드)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.DoPi);
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Silver);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.DoPi);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Silver);
                         break;
                     case 30:
                         // 숀(커브)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Kirby);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Kirby);
                         break;
                 }
                 break;
@@ -746,50 +746,50 @@ public class cGameClear : MonoBehaviour
                     case 1:
                         // 드립(그린)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Green);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Green);
                         break;
                     case 2:
                         // 팬(토넬)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Tonel);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Tonel);
                         break;
                     case 4:
                         // 스플래시 (틸로)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Tilo);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Tilo);
                         break;
                     case 6:
                         // 패스 (X브)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.XBu);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.XBu);
                         break;
                     case 8:
                         // 러프 (메튜)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Mathew);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Mathew);
                         break;
                     case 11:
                         // 미들 (화산) 
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.VolcanMiddle);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.VolcanMiddle);
                         break;
                     case 13:
                         // 크라운 (바실)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
                         // 투쓰 (커브)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Crown);
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Tooth);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Crown);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Tooth);
                         break;
                     case 16:
                         // 와이(옐로우)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Wye);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Wye);
                         break;
                     case 20:
                         // 컬럼 (시드)
                         cRoot._GetInst()._listAch[(int)eAchievement.Barteria]._AddCount();
-                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)_eMushRoomNUMBER.Ki);
+                        cRoot._GetInst()._GetNotice(_eScenePlace.Barteria)._AddList((int)eBarteriaNUMBER.Ki);
                         break;
                 }
                 break;

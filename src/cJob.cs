@@ -265,8 +265,7 @@ public class cJob : MonoBehaviour {
         }
         obj.GetComponent<cPopupJobCompletion>()._Init(sum, _infomation._GetCreateForce(), _infomation._GetCreateSeed());
 
-        // Removing an item while moving forward skips the item that slides into index i, so two
-        // adjacent Job markers would leave one behind.
+        // Step back after RemoveAt so the element that shifted into slot i is not skipped.
         for (int i = 0; i < cManagerMainScene._GetInst()._listExclamation.Count; i++)
         {
             if(cManagerMainScene._GetInst()._listExclamation[i]._place == _eScenePlace.Job)
@@ -274,6 +273,7 @@ public class cJob : MonoBehaviour {
                 Destroy(cManagerMainScene._GetInst()._listExclamation[i]._GetObj());
                 cManagerMainScene._GetInst()._listExclamation[i] = null;
                 cManagerMainScene._GetInst()._listExclamation.RemoveAt(i);
+                i--;
             }
         }
     }

@@ -1,0 +1,150 @@
+// The start: a console program that does the engine's part. It builds each scene the code asks for
+// (Scenes.cs), runs frames, and takes typed commands in place of touches (README.md lists them).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Player
+{
+    public static int Main(string[] args)
+    {
+        Boot();
+        Console.WriteLine("scene " + Engine.SceneIndex + " (type a command, 'quit' to end)");
+        string line;
+        while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
+        {
+            if (line.Trim() == "quit") break;
+            try { Console.WriteLine(Run(line)); }
+            catch (Exception e) { Console.WriteLine("error: " + (e.InnerException ?? e).Message); }
+        }
+        if (Engine.QuitRequested) Console.WriteLine("the game quit");
+        return 0;
+    }
+
+    // A fresh engine with the title scene loaded and its first frame run, as at app start.
+    public static void Boot()
+    {
+        Engine.SceneSetup = Scenes.Build;
+        Engine.Reset();
+        Engine.Load(0);
+        Engine.Frame();
+    }
+
+    public static string Run(string line)
+    {
+        string[] words = Split(line.Trim());
+        if (words.Length == 0) return "";
+        int before = Engine.SceneIndex;
+        string said;
+        switch (words[0])
+        {
+            case "tap":
+                {
+                    int dot = words[1].LastIndexOf('.');
+                    Component target = Find(words[1].Substring(0, dot));
+                    string name = words[1].Substring(dot + 1);
+                    MethodInfo method = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+                        .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == words.Length - 2);
+                    if (method == null) throw new Exception("no method " + words[1]);
+                    ParameterInfo[] ps = method.GetParameters();
+                    object[] values = new object[ps.Length];
+                    for (int i = 0; i < ps.Length; i++) values[i] = Value(words[i + 2], ps[i].ParameterType);
+                    method.Invoke(target, values);
+                    Engine.Frame();
+                    said = "ok";
+                    break;
+                }
+            case "click":
+                {
+                    Component target = Find(words[1]);
+                    Engine.SendMessage(target.gameObject, "OnClick");
+                    Engine.Frame();
+                    said = "ok";
+                    break;
+                }
+            case "touch":
+                Engine.Touch(Find(words[1]).gameObject);
+                Engine.Frame();
+                said = "ok";
+                break;
+            case "key":
+                Engine.PressBack();
+                Engine.Frame();
+                said = "ok";
+                break;
+            case "wait":
+                Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+                said = "ok";
+                break;
+            case "labels":
+                return string.Join("\n", Labels().Select(l => l.Key + ": " + l.Value));
+            case "prefs":
+                return string.Join("\n", Engine.Prefs.OrderBy(p => p.Key, StringComparer.Ordinal).Select(p => p.Key + " = " + p.Value));
+            case "scene":
+                return "scene " + Engine.SceneIndex + "\n" + string.Join("\n", Engine.Objects.Where(o => o.transform.parent == null)
+                    .Select(o => o.name + (o.activeInHierarchy ? "" : " (inactive)") + " [" + string.Join(", ", Engine.ComponentsOf(o).Skip(1).Select(c => c.GetType().Name)) + "]"));
+            default:
+                return "unknown command: " + words[0];
+        }
+        if (Engine.SceneIndex != before) said += "\nscene " + Engine.SceneIndex;
+        return said;
+    }
+
+    // The active labels, by the name of their object, in hierarchy order.
+    public static List<KeyValuePair<string, string>> Labels()
+    {
+        return Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => Engine.ComponentsOf(o).OfType<UILabel>())
+            .Select(l => new KeyValuePair<string, string>(l.gameObject.name, l.text)).ToList();
+    }
+
+    // "Type" or "Type#n": the n-th (from 0) active component of that type.
+    public static Component Find(string spec)
+    {
+        string[] parts = spec.Split('#');
+        Type type = TypeOf(parts[0]);
+        int n = parts.Length > 1 ? int.Parse(parts[1]) : 0;
+        List<Component> found = Engine.Objects.Where(o => o.activeInHierarchy)
+            .SelectMany(o => Engine.ComponentsOf(o)).Where(c => type.IsInstanceOfType(c)).ToList();
+        if (n >= found.Count) throw new Exception("no active " + spec + " (" + found.Count + " found)");
+        return found[n];
+    }
+
+    public static Type TypeOf(string name)
+    {
+        Type type = typeof(cRoot).Assembly.GetTypes().FirstOrDefault(t => t.Name == name || t.FullName == name);
+        if (type == null) throw new Exception("no type " + name);
+        return type;
+    }
+
+    static object Value(string word, Type type)
+    {
+        if (word.StartsWith("@"))
+        {
+            GameObject go = Engine.Objects.FirstOrDefault(o => o.name == word.Substring(1));
+            if (go == null) throw new Exception("no object " + word);
+            return go;
+        }
+        if (typeof(Component).IsAssignableFrom(type)) return Find(word);
+        if (type.IsEnum) return Enum.Parse(type, word);
+        if (type == typeof(string)) return word;
+        return Convert.ChangeType(word, type, CultureInfo.InvariantCulture);
+    }
+
+    static string[] Split(string line)
+    {
+        List<string> words = new List<string>();
+        bool quoted = false;
+        string current = "";
+        foreach (char ch in line)
+        {
+            if (ch == '"') { quoted = !quoted; continue; }
+            if (ch == ' ' && !quoted) { if (current != "") words.Add(current); current = ""; continue; }
+            current += ch;
+        }
+        if (current != "") words.Add(current);
+        return words.ToArray();
+    }
+}

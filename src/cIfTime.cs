@@ -1,0 +1,17 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Waits _time seconds before the next step.
+/// </summary>
+public class cIfTime : cWaveStep
+{
+	public float _time = 2f;
+
+	public override IEnumerator _Run(cWaveManager wave)
+	{
+		_state = _eWaveState.cIfTime;
+		yield return new WaitForSeconds(_time);
+		_state = _eWaveState.End;
+	}
+}

@@ -1,0 +1,32 @@
+// Drives the game as the player does: a fresh engine with empty PlayerPrefs for each test, the same
+// typed commands, and the saved values read back. Tests share the engine's static state, so the
+// suite runs one test at a time.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Drive
+{
+    protected Drive()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        Environment.SetEnvironmentVariable("PLAYERPREFS_DIR", dir);
+        Player.Boot();
+    }
+
+    // Starts the program again on the same saved values, as a phone does after a restart.
+    protected static void Restart() { Player.Boot(); }
+
+    protected static string Do(string command) { return Player.Run(command); }
+
+    protected static string Pref(string key) { return PlayerPrefs.GetString(key); }
+
+    protected static string Label(string name) { return Player.Labels().LastOrDefault(l => l.Key == name).Value; }
+
+    protected static T Find<T>(int n = 0) where T : Component { return (T)Player.Find(typeof(T).Name + "#" + n); }
+}
