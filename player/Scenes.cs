@@ -20,13 +20,20 @@ public static partial class Scenes
         {
             case 0: Title(); break;
             case 1: Loading(); break;
+            case 2: Hub(); break;
+            case 3: Stage(); break;
+            case 4: BallGame(); break;
+            case 5: DefenceGame(); break;
             case 6: Intro(); break;
-            default: Extra(index); break;
         }
         foreach (GameObject go in built.ToList()) FillTree(go);
     }
 
-    static partial void Extra(int index);
+    // Scenes 2 to 5 are set up in their own files.
+    static partial void Hub();
+    static partial void Stage();
+    static partial void BallGame();
+    static partial void DefenceGame();
 
     // Scene 0: cRoot (with the sign-in service and the cloud variables, kept across scenes), the
     // back-key router, and the title with its service agreement popup.
