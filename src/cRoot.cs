@@ -1065,7 +1065,6 @@ public class cRoot : MonoBehaviour
             if (cManagerMainScene._GetInst() != null)
             {
                 int _number = System.Convert.ToInt32(number);
-                _listnotice.Add(_number.ToString());
                 GameObject _exclamation = Instantiate(Resources.Load("Exclamation_mark_effect/Exclamation_mark_effect_Obj_1")) as GameObject;
                 _exclamation.transform.parent = cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[_number].transform;
                 _exclamation.transform.GetChild(0).GetComponent<SpriteRenderer>().sortingOrder = 13;
