@@ -226,7 +226,7 @@ public class CloudVariables : MonoBehaviour {
 			for(int j=0;j<30;j++)
 			{
 				string title = string.Format("{0}{1}{2}",(i+1).ToString(), "_", (j+1).ToString());
-				switch( _Stage[i * 29 + j] )
+				switch( _Stage[i * 30 + j] )
 				{
 				case 0:
 					break;
@@ -264,18 +264,18 @@ public class CloudVariables : MonoBehaviour {
 				str = PlayerPrefs.GetString(title);
 				if(str == _eDateKey.StageOpen.ToString())
 				{
-					_Stage[(i * 29) + j] = 1;
+					_Stage[(i * 30) + j] = 1;
 				}
 				else if(str == _eDateKey.StageClear.ToString())
 				{
-					_Stage[(i * 29) + j] = 2;
+					_Stage[(i * 30) + j] = 2;
 				}
 				else if(str == _eDateKey.StagePerfectClear.ToString())
 				{
-					_Stage[(i * 29) + j] = 3;
+					_Stage[(i * 30) + j] = 3;
 				}
 				else{
-					_Stage[(i * 29) + j] =  0;
+					_Stage[(i * 30) + j] =  0;
 				}
 			}
 		}
@@ -494,7 +494,7 @@ public class CloudVariables : MonoBehaviour {
 		for(int i=0; i<_Job.Length; i++)
 		{
 			string key = string.Format("{0}{1}{2}",_eDateKey.Job.ToString(), 
-			                           ((cJobManager._eJobNumber)i).ToString(), 
+			                           ((cJobManager._eJobNumber)(i == 0 ? 0 : i == 2 ? 1 : 2)).ToString(), 
 			                           "_Time");
 
 			System.DateTime time = System.DateTime.Now;
@@ -512,7 +512,7 @@ public class CloudVariables : MonoBehaviour {
 					for(int j=0; j<1; ++j)
 					{
 						str_job = string.Format("{0}{1}{2}",cJobManager._eJobNumber.Part1.ToString(),_eDateKey.JobRoom.ToString(),j);
-						PlayerPrefs.SetString(str_job, _Job[i].ToString());
+						PlayerPrefs.SetString(str_job, _Job[i + 1 + j].ToString());
 					}
 				}
 			}break;
@@ -528,7 +528,7 @@ public class CloudVariables : MonoBehaviour {
 					{
 						str_job = string.Format("{0}{1}{2}",cJobManager._eJobNumber.Part2.ToString(),_eDateKey.JobRoom.ToString(),j);
 						
-						PlayerPrefs.SetString(str_job, _Job[i].ToString());
+						PlayerPrefs.SetString(str_job, _Job[i + 1 + j].ToString());
 					}
 				}
 			}break;
@@ -544,7 +544,7 @@ public class CloudVariables : MonoBehaviour {
 					{
 						str_job = string.Format("{0}{1}{2}",cJobManager._eJobNumber.Part3.ToString(),_eDateKey.JobRoom.ToString(),j);
 						
-						PlayerPrefs.SetString(str_job, _Job[i].ToString());
+						PlayerPrefs.SetString(str_job, _Job[i + 1 + j].ToString());
 					}
 				}
 			}break;
