@@ -28,6 +28,7 @@ public static class Player
     public static void Boot()
     {
         Engine.SceneSetup = Scenes.Build;
+        Scenes.Prefabs.Clear();
         Engine.Reset();
         Engine.Load(0);
         Engine.Frame();
@@ -124,6 +125,7 @@ public static class Player
         if (word.StartsWith("@"))
         {
             GameObject go = Engine.Objects.FirstOrDefault(o => o.name == word.Substring(1));
+            if (go == null) Scenes.Prefabs.TryGetValue(word.Substring(1), out go);
             if (go == null) throw new Exception("no object " + word);
             return go;
         }

@@ -13,6 +13,9 @@ public static partial class Scenes
 {
     static readonly List<GameObject> built = new List<GameObject>();
 
+    // The prefabs set up so far, by name, as the inspector hands them to a button's handler.
+    public static readonly Dictionary<string, GameObject> Prefabs = new Dictionary<string, GameObject>();
+
     public static void Build(int index)
     {
         built.Clear();
@@ -96,6 +99,7 @@ public static partial class Scenes
     {
         GameObject go = Engine.NewPrefab(path);
         built.Add(go);
+        Prefabs[go.name] = go;
         return go;
     }
 
