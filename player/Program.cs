@@ -48,11 +48,12 @@ public static class Player
                     Component target = Find(words[1].Substring(0, dot));
                     string name = words[1].Substring(dot + 1);
                     MethodInfo method = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
-                        .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == words.Length - 2);
+                        .FirstOrDefault(m => m.Name == name && m.GetParameters().Length >= words.Length - 2
+                            && m.GetParameters().Skip(words.Length - 2).All(p => p.IsOptional));
                     if (method == null) throw new Exception("no method " + words[1]);
                     ParameterInfo[] ps = method.GetParameters();
                     object[] values = new object[ps.Length];
-                    for (int i = 0; i < ps.Length; i++) values[i] = Value(words[i + 2], ps[i].ParameterType);
+                    for (int i = 0; i < ps.Length; i++) values[i] = i + 2 < words.Length ? Value(words[i + 2], ps[i].ParameterType) : ps[i].DefaultValue;
                     method.Invoke(target, values);
                     Engine.Frame();
                     said = "ok";
@@ -130,6 +131,7 @@ public static class Player
             return go;
         }
         if (typeof(Component).IsAssignableFrom(type)) return Find(word);
+        if (type == typeof(Collision2D)) return new Collision2D(Find(word).gameObject);
         if (type.IsEnum) return Enum.Parse(type, word);
         if (type == typeof(string)) return word;
         return Convert.ChangeType(word, type, CultureInfo.InvariantCulture);

@@ -30,6 +30,7 @@ public static partial class Scenes
             case 6: Intro(); break;
         }
         foreach (GameObject go in built.ToList()) FillTree(go);
+        AfterFill(index);
     }
 
     // Scenes 2 to 5 are set up in their own files.
@@ -37,6 +38,8 @@ public static partial class Scenes
     static partial void Stage();
     static partial void BallGame();
     static partial void DefenceGame();
+    // Undoes the fill where a field must stay empty (player/Stage.cs).
+    static partial void AfterFill(int index);
 
     // Scene 0: cRoot (with the sign-in service and the cloud variables, kept across scenes), the
     // back-key router, and the title with its service agreement popup.
@@ -124,6 +127,7 @@ public static partial class Scenes
             foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
                 if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+                if (f.GetCustomAttribute<HideInInspector>() != null) continue;
                 if (f.GetValue(c) is UnityEngine.Object existing && existing != null) continue;
                 Type ft = f.FieldType;
                 if (ft == typeof(GameObject)) f.SetValue(c, Child(f.Name, c.transform));

@@ -7,8 +7,7 @@ public class cGmaeFail : MonoBehaviour
 	public List<cClearObject> _listclearObj;
 	public UISprite _Spritecontinue;
 	/// <summary>
-	/// This total is never reset in the code shown, and OnEnable only adds to it. If the panel is
-	/// enabled a second time, the new gold is added on top of the old total.
+	/// The gold shown on the fail screen, worked out again each time OnEnable shows it.
 	/// </summary>
 	private float _cleargold = 0f;
 	
@@ -296,6 +295,7 @@ public class cGmaeFail : MonoBehaviour
 
 	private void OnEnable ()
 	{
+		_cleargold = 0f;
 
 		cMainGame._GetInst()._ManagerSound._GetSound().PlayOneShot(cMainGame._GetInst()._ManagerSound._GameFail);
 		// Either check below is enough to disable the continue button. There is no branch that

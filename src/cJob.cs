@@ -160,6 +160,7 @@ public class cJob : MonoBehaviour {
         _idleButton.SetActive(true);
         _LabelTime.text = (_infomation._Getneedsecondtime() / 3600).ToString() + LanguageManager.GetInstance().GetWord("#Time");
         _progress.fillAmount = 0.0f;
+        _NotUpGreadPay();
         for (int i = 0; i < _listRoom.Count; i++)
         {
             _listRoom[i]._GetRoom()._JobStopWork();

@@ -16,13 +16,11 @@ public class cMushRoomWindows : MonoBehaviour
     public List<cBattleDeck> _battleDeckList;
     public List<cBattleDeckPlace> _battleDeckPlaceList;
     public GameObject _CardTop;
-    [HideInInspector]
-    public GameObject _oldClickCallObject;
+    public GameObject _oldClickCallObject { get; set; }
     /// <summary>
     /// The card waiting to replace a battle-deck card while the deck is full; null otherwise.
     /// </summary>
-    [HideInInspector]
-    public Transform _choosetransform;
+    public Transform _choosetransform { get; set; }
     [HideInInspector]
     public bool _isenter;
 

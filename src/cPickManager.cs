@@ -625,7 +625,7 @@ public class cPickManager : MonoBehaviour {
     public void _SettingReward()
     {
         cManagerMainScene._GetInst()._shopManager._pickcount = 1;
-        _labelpickCount.text = string.Format("{0}{1}{2}{3}", LanguageManager.GetInstance().GetWord("#Ach_1_0"), "(", cManagerMainScene._GetInst()._shopManager._pickcount, "/3)");
+        _labelpickCount.text = string.Format("{0}{1}{2}{3}", LanguageManager.GetInstance().GetWord("#FreeDrawing"), "(", cManagerMainScene._GetInst()._shopManager._pickcount, "/3)");
     }
     #region 버튼 처리.
     public void _Active()
@@ -722,7 +722,7 @@ public class cPickManager : MonoBehaviour {
         {
             cManagerMainScene._GetInst()._shopManager._pickcount--;
             PlayerPrefs.SetString(sTimeCount, cManagerMainScene._GetInst()._shopManager._pickcount.ToString());
-            _labelpickCount.text = string.Format("{0}{1}{2}{3}", LanguageManager.GetInstance().GetWord("#Ach_1_0"), "(", cManagerMainScene._GetInst()._shopManager._pickcount, "/3)");
+            _labelpickCount.text = string.Format("{0}{1}{2}{3}", LanguageManager.GetInstance().GetWord("#FreeDrawing"), "(", cManagerMainScene._GetInst()._shopManager._pickcount, "/3)");
             _ani.SetTrigger("_ison");
             if (cManagerMainScene._GetInst()._shopManager._pickcount <= 0)
             {

@@ -24,6 +24,15 @@ public abstract class Drive
 
     protected static string Do(string command) { return Player.Run(command); }
 
+    // From the title to the hub: through the intro on a new game, else straight through loading.
+    protected static void ToHub()
+    {
+        Do("tap cHomScene._StartCoroutine");
+        Do("wait 4");
+        if (Engine.SceneIndex == 6) Do("tap cIntro._ChangeScene");
+        for (int i = 0; i < 8 && Engine.SceneIndex != 2; i++) Do("wait 1");
+    }
+
     protected static string Pref(string key) { return PlayerPrefs.GetString(key); }
 
     protected static string Label(string name) { return Player.Labels().LastOrDefault(l => l.Key == name).Value; }

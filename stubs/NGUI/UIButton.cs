@@ -52,17 +52,22 @@ public class UIScrollView : MonoBehaviour
 {
 	public UIPanel panel { get { return GetComponent<UIPanel>(); } }
 
+	Vector3 moved;
+
 	public void MoveRelative(Vector3 relative)
 	{
+		moved += relative;
 		transform.localPosition += relative;
 		UIPanel p = panel;
 		if (p != null)
 			p.clipOffset = new Vector2(p.clipOffset.x - relative.x, p.clipOffset.y - relative.y);
 	}
 
-	public void _MoveRelative(Vector3 relative)
+	// The project's own addition: moves the view to that offset from where it started, so
+	// _MoveRelative(Vector2.zero) is the hub's reset move and the stage map scrolls back with it.
+	public void _MoveRelative(Vector3 offset)
 	{
-		MoveRelative(relative);
+		MoveRelative(offset - moved);
 	}
 }
 
