@@ -131,6 +131,7 @@ public static partial class Scenes
                 if (f.GetValue(c) is UnityEngine.Object existing && existing != null) continue;
                 Type ft = f.FieldType;
                 if (ft == typeof(GameObject)) f.SetValue(c, Child(f.Name, c.transform));
+                else if (ft == typeof(Transform)) f.SetValue(c, Child(f.Name, c.transform).transform);
                 else if (typeof(Component).IsAssignableFrom(ft) && Outside(ft) && !ft.IsAbstract) f.SetValue(c, Child(f.Name, c.transform).AddComponent(ft));
                 else if (typeof(UnityEngine.Object).IsAssignableFrom(ft) && !typeof(Component).IsAssignableFrom(ft) && Outside(ft) && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(c, Activator.CreateInstance(ft));
             }

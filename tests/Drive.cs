@@ -9,7 +9,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class Drive
+public abstract class Drive : IDisposable
 {
     protected Drive()
     {
@@ -18,6 +18,9 @@ public abstract class Drive
         Environment.SetEnvironmentVariable("PLAYERPREFS_DIR", dir);
         Player.Boot();
     }
+
+    // A job that threw inside a frame (the engine logs it and goes on, as Unity does) has failed.
+    public void Dispose() { Assert.Empty(Engine.Errors.Select(e => e.ToString())); }
 
     // Starts the program again on the same saved values, as a phone does after a restart.
     protected static void Restart() { Player.Boot(); }
