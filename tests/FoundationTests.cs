@@ -82,7 +82,7 @@ public class FoundationTests : Drive
             Do("tap cPopupService._ButtonAll @CheckService @CheckInformation");
             Assert.Equal("true", Pref("ServiceAgree"));
             Restart();
-            Assert.False(Engine.Objects.Any(o => o.name == "PopupService" && o.activeInHierarchy));
+            Assert.DoesNotContain(Engine.Objects, o => o.name == "PopupService" && o.activeInHierarchy);
             Assert.True(cRoot._GetInst()._isServiceTrue);
         }
         finally

@@ -1,6 +1,8 @@
 // Stands in for Google Play Games' saved-game client: each slot is a file named after it under
-// SavedGames/ beside the PlayerPrefs file. Every call answers at once, in the plug-in's callback order.
+// SavedGames/ beside the PlayerPrefs file. Each call answers on the next frame, as the service
+// answers later, in the plug-in's callback order.
 using System;
+using System.Collections;
 using System.IO;
 using UnityEngine;
 
@@ -47,20 +49,44 @@ namespace GooglePlayGames.BasicApi.SavedGame
 		}
 	}
 
+	// Runs a callback on the next frame, on a kept object of its own.
+	class LaterCallbacks : MonoBehaviour
+	{
+		static LaterCallbacks runner;
+
+		public static void Run(Action action)
+		{
+			if (runner == null)
+			{
+				GameObject go = new GameObject("SavedGameCallbacks");
+				DontDestroyOnLoad(go);
+				runner = go.AddComponent<LaterCallbacks>();
+			}
+			runner.StartCoroutine(NextFrame(action));
+		}
+
+		static IEnumerator NextFrame(Action action)
+		{
+			yield return null;
+			action();
+		}
+	}
+
 	class LocalSavedGameClient : ISavedGameClient
 	{
 		public void OpenWithManualConflictResolution(string filename, DataSource source, bool prefetchDataOnConflict, ConflictCallback conflictCallback, Action<SavedGameRequestStatus, ISavedGameMetadata> completedCallback)
 		{
 			if (!Social.localUser.authenticated)
-				completedCallback(SavedGameRequestStatus.AuthenticationError, null);
+				LaterCallbacks.Run(() => completedCallback(SavedGameRequestStatus.AuthenticationError, null));
 			else
-				completedCallback(SavedGameRequestStatus.Success, new LocalSavedGame(filename));
+				LaterCallbacks.Run(() => completedCallback(SavedGameRequestStatus.Success, new LocalSavedGame(filename)));
 		}
 
 		public void ReadBinaryData(ISavedGameMetadata metadata, Action<SavedGameRequestStatus, byte[]> completedCallback)
 		{
 			LocalSavedGame game = (LocalSavedGame)metadata;
-			completedCallback(SavedGameRequestStatus.Success, File.Exists(game.Path) ? File.ReadAllBytes(game.Path) : new byte[0]);
+			byte[] data = File.Exists(game.Path) ? File.ReadAllBytes(game.Path) : new byte[0];
+			LaterCallbacks.Run(() => completedCallback(SavedGameRequestStatus.Success, data));
 		}
 
 		public void CommitUpdate(ISavedGameMetadata metadata, SavedGameMetadataUpdate updateForMetadata, byte[] updatedBinaryData, Action<SavedGameRequestStatus, ISavedGameMetadata> callback)
@@ -68,7 +94,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
 			LocalSavedGame game = (LocalSavedGame)metadata;
 			Directory.CreateDirectory(System.IO.Path.GetDirectoryName(game.Path));
 			File.WriteAllBytes(game.Path, updatedBinaryData);
-			callback(SavedGameRequestStatus.Success, game);
+			LaterCallbacks.Run(() => callback(SavedGameRequestStatus.Success, game));
 		}
 	}
 }
