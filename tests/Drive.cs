@@ -13,14 +13,20 @@ public abstract class Drive : IDisposable
 {
     protected Drive()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        dir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         Environment.SetEnvironmentVariable("PLAYERPREFS_DIR", dir);
         Player.Boot();
     }
 
     // A job that threw inside a frame (the engine logs it and goes on, as Unity does) has failed.
-    public void Dispose() { Assert.Empty(Engine.Errors.Select(e => e.ToString())); }
+    public void Dispose()
+    {
+        Directory.Delete(dir, true);
+        Assert.Empty(Engine.Errors.Select(e => e.ToString()));
+    }
+
+    readonly string dir;
 
     // Starts the program again on the same saved values, as a phone does after a restart.
     protected static void Restart() { Player.Boot(); }
