@@ -138,6 +138,11 @@ public static partial class Scenes
         {
             bars._infoList[i] = Add<cBarInfo>("Bar" + (_eBarNUMBER)i, bars.transform);
             bars._infoList[i]._number = (_eBarNUMBER)i;
+            // The use label and buttons show once the bar is open (_Init, _Buy).
+            bars._infoList[i]._UseLabel = Add<UILabel>("_UseLabel", bars._infoList[i].transform);
+            bars._infoList[i]._UseFalse = Child("_UseFalse", bars._infoList[i].transform);
+            bars._infoList[i]._UseTrue = Child("_UseTrue", bars._infoList[i].transform);
+            foreach (GameObject use in new[] { bars._infoList[i]._UseLabel.gameObject, bars._infoList[i]._UseFalse, bars._infoList[i]._UseTrue }) use.SetActive(false);
         }
         bars._popupBuy = Prefab("PopupBarBuy");
         bars._popupBuy.AddComponent<cPopupBarBuy>();

@@ -64,6 +64,16 @@ public static partial class Scenes
         home._labelversion = Add<UILabel>("LabelVersion", home.transform);
         home._Progress = Child("Progress", home.transform);
         home._Progress.SetActive(false);
+
+        // cRoot's agreement popup, which the shop's free rubies and picks open in the hub: with no
+        // home scene it closes through the popup stack.
+        GameObject agree = Prefab("Prefabs/PopupService");
+        Child("CheckService", agree.transform).SetActive(false);
+        Child("CheckInformation", agree.transform).SetActive(false);
+        GameObject all = Child("LabelAll", agree.transform);
+        all.SetActive(false);
+        agree.AddComponent<cPopupService>()._LabelAll = all;
+        root._popupService = agree;
     }
 
     // Scene 6: the intro; its label sits on a backing sprite whose height two lines change.

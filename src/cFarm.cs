@@ -447,6 +447,8 @@ public class cFarm : MonoBehaviour
         _ObjcompletionSign.SetActive(false);
         _CreateCoroutinesCard();
         _state = _FarmState.Gifting;
+        // An early finish saves its end time as now, so the plot is still ready after a restart.
+        PlayerPrefs.SetString(string.Format("{0}{1}{2}", _eDateKey.Farm.ToString(), _number, "_Time"), System.DateTime.Now.ToString());
         _RollBack();
         StopAllCoroutines();
 

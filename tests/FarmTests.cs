@@ -114,6 +114,9 @@ public class FarmTests : Drive
         Assert.Equal(cFarm._FarmState.Gifting, plot._state);
         Assert.True(main._IsExclamation(_eScenePlace.Farm));
         Assert.Null(Top());
+        Restart();
+        ToHub();
+        Assert.Equal(cFarm._FarmState.Gifting, cManagerMainScene._GetInst()._farmManager._listfarm[0]._state);
         Assert.Empty(Engine.Errors);
     }
 

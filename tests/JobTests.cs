@@ -100,6 +100,8 @@ public class JobTests : Drive
         cJob job = main._jobManager._listjob[0];
         Assert.True(job._ObjectCompletion.activeSelf);
         Assert.True(main._IsExclamation(_eScenePlace.Job));
+        // A second Job marker next to it: collecting removes every one.
+        main._AddExclamation(new cManagerMainScene.cExclamation { _place = _eScenePlace.Job });
 
         Do("tap cJob#0._ImmedateCommit");
         Assert.Equal("PopupJobCompletion(Clone)", FarmTests.Top());

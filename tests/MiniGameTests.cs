@@ -93,13 +93,15 @@ public class MiniGameTests : Drive
         cBarteriaBase air = Find<cBarteriaBase>();
         int flying = StageTests.Active<cBarteriaBase>();
         Assert.True(flying >= 2);
-        Engine.SendMessage(Find<cDefenceBall>().gameObject, "OnCollisionEnter2D", new Collision2D(air.gameObject));
+        Do("tap cDefenceBall.OnCollisionEnter2D cBarteriaBase#0");
         Assert.False(air.gameObject.activeSelf);
         Assert.Equal(flying - 1, StageTests.Active<cBarteriaBase>());
 
-        Engine.SendMessage(Find<cBarricade>().gameObject, "OnTriggerEnter2D", Find<cBarteriaBase>().GetComponent<BoxCollider2D>());
+        Do("tap cBarricade.OnTriggerEnter2D cBarteriaBase#0");
         Do("wait 1");
         Assert.True(cDefenceGame._GetInst()._ui._Clear.activeSelf);
+        Assert.Equal("1300", Pref("GoldKey"));
+        Do("tap cBarricade.OnTriggerEnter2D cBarteriaBase#0");
         Assert.Equal("1300", Pref("GoldKey"));
         Assert.Equal("0", Pref("Forcekey"));
         Assert.Equal("0", Pref("Ach_hCount"));

@@ -80,8 +80,12 @@ public class ShopTests : Drive
 
         cRoot._GetInst()._isServiceTrue = false;
         Do("tap cShopManager._AddAbsRuby");
-        Assert.Equal(cRoot._GetInst()._popupService.name + "(Clone)", Top());
+        Assert.Equal("PopupService(Clone)", Top());
         Assert.Equal(310, N("Rubykey"));
+        Do("tap cPopupService._ButtonAll @CheckService @CheckInformation");
+        Assert.Equal("true", Pref("ServiceAgree"));
+        Do("tap cShopManager._AddAbsRuby");
+        Assert.Equal(320, N("Rubykey"));
         Assert.Empty(Engine.Errors);
     }
 

@@ -44,7 +44,11 @@ public class StageTests : Drive
     public void Stage_1_1_chosen_on_the_map_is_cleared_with_its_rewards_and_a_replay_pays_kill_gold_only()
     {
         ToHub();
-        Do("click cStage#0");
+        Do("click cStage#1");
+        Assert.Equal(2, Engine.SceneIndex);
+        cStage first = Find<cStage>();
+        Engine.SendMessage(first.gameObject, "OnClick");
+        Assert.StartsWith("[FFE300FF]3[", first._labelPerfect.text);
         Do("wait 4");
         Assert.Equal(3, Engine.SceneIndex);
         Assert.Equal("50", Label("LabelLife"));
@@ -65,9 +69,13 @@ public class StageTests : Drive
         Do("tap cGameUIManager._HomeButton");
         Do("wait 4");
         Assert.Equal(2, Engine.SceneIndex);
+        PlayerPrefs.SetString("LifeKey", "1");
+        Restart();
+        ToHub();
         int gold = Int("GoldKey");
         Do("click cStage#0");
         Do("wait 4");
+        Assert.Equal("70", Label("LabelLife"));
         Assert.Equal(0, Active<cTutorial>());
         Do("tap cMainGame._GameStart @StartButton");
         HitAll();

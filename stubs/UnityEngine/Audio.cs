@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's audio: AudioSource and AudioClip play nothing; AudioMixer keeps its exposed values.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -34,5 +35,7 @@ namespace UnityEngine.Audio
 		}
 
 		public bool GetFloat(string name, out float value) { return values.TryGetValue(name, out value); }
+
+		public override string ToString() { return string.Join(", ", values.Select(v => v.Key + " " + v.Value + " dB")); }
 	}
 }
