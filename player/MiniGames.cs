@@ -25,13 +25,7 @@ public static partial class Scenes
         cBallGameUI ui = Add<cBallGameUI>("cBallGameUI");
         game._ui = ui;
         ui._LabelTime = Add<UILabel>("LabelTime", ui.transform);
-        ui._Clear = Hidden("Clear", ui.transform);
-        ui._CleartimeLabel = Add<UILabel>("LabelClearTime", ui._Clear.transform);
-        ui._oneLabel = Add<UILabel>("LabelGold", ui._Clear.transform);
-        ui._TwoLabel = Add<UILabel>("LabelForce", Child("Force", ui._Clear.transform).transform);
-        GameObject kind = Child("Kind", ui._Clear.transform);
-        ui._ThreeKin = Add<UISprite>("SpriteKind", kind.transform);
-        ui._ThreeLabel = Add<UILabel>("LabelKind", kind.transform);
+        ui._Clear = ClearScreen(ui.transform, out ui._CleartimeLabel, out ui._oneLabel, out ui._TwoLabel, out ui._ThreeKin, out ui._ThreeLabel);
     }
 
     static partial void DefenceGame()
@@ -65,13 +59,21 @@ public static partial class Scenes
         cDefenceGameUI ui = Add<cDefenceGameUI>("cDefenceGameUI");
         game._ui = ui;
         ui._LabelTime = Add<UILabel>("LabelTime", ui.transform);
-        ui._Clear = Hidden("Clear", ui.transform);
-        ui._CleartimeLabel = Add<UILabel>("LabelClearTime", ui._Clear.transform);
-        ui._oneLabel = Add<UILabel>("LabelGold", ui._Clear.transform);
-        ui._TwoLabel = Add<UILabel>("LabelForce", Child("Force", ui._Clear.transform).transform);
-        GameObject kind = Child("Kind", ui._Clear.transform);
-        ui._ThreeKin = Add<UISprite>("SpriteKind", kind.transform);
-        ui._ThreeLabel = Add<UILabel>("LabelKind", kind.transform);
+        ui._Clear = ClearScreen(ui.transform, out ui._CleartimeLabel, out ui._oneLabel, out ui._TwoLabel, out ui._ThreeKin, out ui._ThreeLabel);
+    }
+
+    // A mini game's end screen, hidden until the game ends: the clear time, the gold, and the force
+    // and seed rows under parents of their own, which the end shows or hides.
+    static GameObject ClearScreen(Transform ui, out UILabel time, out UILabel gold, out UILabel force, out UISprite kindSprite, out UILabel kindLabel)
+    {
+        GameObject clear = Hidden("Clear", ui);
+        time = Add<UILabel>("LabelClearTime", clear.transform);
+        gold = Add<UILabel>("LabelGold", clear.transform);
+        force = Add<UILabel>("LabelForce", Child("Force", clear.transform).transform);
+        GameObject kind = Child("Kind", clear.transform);
+        kindSprite = Add<UISprite>("SpriteKind", kind.transform);
+        kindLabel = Add<UILabel>("LabelKind", kind.transform);
+        return clear;
     }
 
     // The hub's mini game popup (Prefabs/PopupMiniGame, opened with cManagerMainScene._PopupCreate):
