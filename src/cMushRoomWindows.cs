@@ -16,11 +16,13 @@ public class cMushRoomWindows : MonoBehaviour
     public List<cBattleDeck> _battleDeckList;
     public List<cBattleDeckPlace> _battleDeckPlaceList;
     public GameObject _CardTop;
-    public GameObject _oldClickCallObject { get; set; }
+    [HideInInspector]
+    public GameObject _oldClickCallObject;
     /// <summary>
     /// The card waiting to replace a battle-deck card while the deck is full; null otherwise.
     /// </summary>
-    public Transform _choosetransform { get; set; }
+    [HideInInspector]
+    public Transform _choosetransform;
     [HideInInspector]
     public bool _isenter;
 
