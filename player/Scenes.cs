@@ -30,7 +30,6 @@ public static partial class Scenes
             case 6: Intro(); break;
         }
         foreach (GameObject go in built.ToList()) FillTree(go);
-        AfterFill(index);
     }
 
     // Scenes 2 to 5 are set up in their own files.
@@ -38,8 +37,6 @@ public static partial class Scenes
     static partial void Stage();
     static partial void BallGame();
     static partial void DefenceGame();
-    // Undoes the fill where a field must stay empty (player/Stage.cs).
-    static partial void AfterFill(int index);
 
     // Scene 0: cRoot (with the sign-in service and the cloud variables, kept across scenes), the
     // back-key router, and the title with its service agreement popup.

@@ -7,15 +7,6 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-    // Map cells whose _object must stay empty after the fill (a blank object would mark them taken).
-    static readonly List<cMapCell> emptyCells = new List<cMapCell>();
-
-    static partial void AfterFill(int index)
-    {
-        foreach (cMapCell cell in emptyCells) cell._object = null;
-        emptyCells.Clear();
-    }
-
     static partial void Stage()
     {
         foreach (string bar in new[] { "NomalBar", "SpikyBar", "ElectricityBar", "DropletBar", "BatBar", "SwordBar" }) Prefab("Bar/" + bar);
@@ -123,7 +114,6 @@ public static partial class Scenes
             cMapCell cell = Add<cMapCell>("Cell" + i, map.transform);
             cell.transform.localPosition = new Vector3(i % 6 - 2.5f, -(i / 6), 0);
             map._mapList.Add(cell);
-            emptyCells.Add(cell);
         }
         return map;
     }

@@ -6,6 +6,7 @@ using UnityEngine;
 /// </summary>
 public class cMapCell : MonoBehaviour
 {
+	[HideInInspector]
 	public GameObject _object;
 	public eMAPSTATE _state = eMAPSTATE.Empty;
 }
