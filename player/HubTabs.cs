@@ -60,21 +60,10 @@ public static partial class Scenes
         up.AddComponent<TweenScale>();
         gift._topborder = border;
         // When the effect has risen it hides and the box animation plays again for the next card.
-        GiftRise rise = farm._popupGift.AddComponent<GiftRise>();
-        rise.gift = gift;
-        gift._upeffect.onFinished.Add(new EventDelegate(rise, "Risen"));
-    }
-
-    // The inspector's call of cPopupFarmGift._TweenEndUPEvent(effect, box animation) when the
-    // rising effect's tween ends (the NGUI stand-in's EventDelegate passes no arguments).
-    public class GiftRise : MonoBehaviour
-    {
-        public cPopupFarmGift gift;
-
-        void Risen()
-        {
-            gift._TweenEndUPEvent(gift._upeffect.gameObject, gift._ani.gameObject);
-        }
+        gift._ani = Add<UI2DSpriteAnimation>("Ani", farm._popupGift.transform);
+        EventDelegate risen = new EventDelegate(gift, "_TweenEndUPEvent");
+        risen.parameters = new[] { new EventDelegate.Parameter(up), new EventDelegate.Parameter(gift._ani.gameObject) };
+        gift._upeffect.onFinished.Add(risen);
     }
 
     // The seed info popup (also the body of the finish-early popup): three reward cards, each under

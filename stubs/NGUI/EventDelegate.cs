@@ -10,6 +10,20 @@ public class EventDelegate
 {
 	public delegate void Callback();
 
+	// An argument of the method, as the inspector sets it.
+	[Serializable]
+	public class Parameter
+	{
+		public UnityEngine.Object obj;
+
+		public Parameter(UnityEngine.Object obj)
+		{
+			this.obj = obj;
+		}
+	}
+
+	public Parameter[] parameters;
+
 	MonoBehaviour mTarget;
 	string mMethodName;
 	Callback mCallback;
@@ -50,7 +64,8 @@ public class EventDelegate
 		ParameterInfo[] ps = method.GetParameters();
 		object[] args = new object[ps.Length];
 		for (int i = 0; i < ps.Length; i++)
-			args[i] = ps[i].ParameterType.IsValueType ? Activator.CreateInstance(ps[i].ParameterType) : null;
+			args[i] = parameters != null && i < parameters.Length ? parameters[i].obj
+				: ps[i].ParameterType.IsValueType ? Activator.CreateInstance(ps[i].ParameterType) : null;
 		try
 		{
 			method.Invoke(mTarget, args);
