@@ -9,12 +9,6 @@ public static partial class Scenes
     // (G to L) in rubies.
     static readonly int[] plotPrices = { 0, 1000, 3000, 6000, 10000, 15000, 100, 200, 300, 400, 500, 600 };
 
-    static GameObject Off(GameObject go)
-    {
-        go.SetActive(false);
-        return go;
-    }
-
     static partial void HubFarm(cFarmManager farm)
     {
         farm._listfarm = new cFarm[12];

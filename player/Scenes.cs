@@ -50,27 +50,27 @@ public static partial class Scenes
         Add<cPopupAndBackKey>("cPopupAndBackKey");
 
         cHomScene home = Add<cHomScene>("cHomScene");
-        cPopupService service = Add<cPopupService>("PopupService", home.transform);
-        service._homescene = home;
-        Child("CheckService", service.transform).SetActive(false);
-        Child("CheckInformation", service.transform).SetActive(false);
-        service._LabelAll = Child("LabelAll", service.transform);
-        service._LabelAll.SetActive(false);
-        service.gameObject.SetActive(false);
-        home._popupService = service.gameObject;
+        GameObject popup = Child("PopupService", home.transform);
+        ServicePopup(popup)._homescene = home;
+        home._popupService = Off(popup);
         home._labelversion = Add<UILabel>("LabelVersion", home.transform);
-        home._Progress = Child("Progress", home.transform);
-        home._Progress.SetActive(false);
+        home._Progress = Off(Child("Progress", home.transform));
 
         // cRoot's agreement popup, which the shop's free rubies and picks open in the hub: with no
         // home scene it closes through the popup stack.
-        GameObject agree = Prefab("Prefabs/PopupService");
-        Child("CheckService", agree.transform).SetActive(false);
-        Child("CheckInformation", agree.transform).SetActive(false);
-        GameObject all = Child("LabelAll", agree.transform);
-        all.SetActive(false);
-        agree.AddComponent<cPopupService>()._LabelAll = all;
-        root._popupService = agree;
+        root._popupService = ServicePopup(Prefab("Prefabs/PopupService")).gameObject;
+    }
+
+    // The service agreement popup: its two check boxes (passed to its buttons by name) and the
+    // "all agreed" label, hidden until ticked.
+    static cPopupService ServicePopup(GameObject popup)
+    {
+        Off(Child("CheckService", popup.transform));
+        Off(Child("CheckInformation", popup.transform));
+        GameObject all = Off(Child("LabelAll", popup.transform));
+        cPopupService service = popup.AddComponent<cPopupService>();
+        service._LabelAll = all;
+        return service;
     }
 
     // Scene 6: the intro; its label sits on a backing sprite whose height two lines change.
@@ -96,6 +96,12 @@ public static partial class Scenes
         go.name = name;
         if (parent != null) go.transform.parent = parent;
         else built.Add(go);
+        return go;
+    }
+
+    public static GameObject Off(GameObject go)
+    {
+        go.SetActive(false);
         return go;
     }
 

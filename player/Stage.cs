@@ -120,9 +120,7 @@ public static partial class Scenes
 
     static GameObject Hidden(string name, Transform parent)
     {
-        GameObject go = Child(name, parent);
-        go.SetActive(false);
-        return go;
+        return Off(Child(name, parent));
     }
 
     // Reward slots 0 gold, 1 clear, 2 perfect clear; their check marks start hidden.
