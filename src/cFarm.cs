@@ -488,6 +488,7 @@ public class cFarm : MonoBehaviour
     public void _Delete()
     {
         _state = _FarmState.Idle;
+        StopAllCoroutines();
 
         string timekey = string.Format("{0}{1}{2}", _eDateKey.Farm.ToString(), _number, "_Time");
         PlayerPrefs.SetString(timekey, string.Empty);

@@ -163,7 +163,8 @@ public class FarmTests : Drive
     [Fact]
     public void Discarding_a_growing_plot_clears_its_keys_without_refund()
     {
-        cFarm plot = At("FarmA_Time", Later(3000), "FarmA_Compensation", "cFarmManager+cCulture1")._farmManager._listfarm[0];
+        cFarm plot = At("FarmA_Time", Later(3), "FarmA_Compensation", "cFarmManager+cCulture1")._farmManager._listfarm[0];
+        int before = Pieces();
         Do("tap cFarmManager._Delete");
         Assert.Equal(cFarm._FarmState.Delete, plot._state);
         Do("click cFarm#0");
@@ -175,6 +176,11 @@ public class FarmTests : Drive
         Assert.Equal(1000, N("GoldKey"));
         Assert.Equal(300, N("Rubykey"));
         Assert.Null(Top());
+        Do("wait 5");
+        Assert.Equal(cFarm._FarmState.Idle, plot._state);
+        Assert.Equal(before, Pieces());
+        Assert.Equal(0, N("Ach_mCount"));
+        Assert.False(cManagerMainScene._GetInst()._IsExclamation(_eScenePlace.Farm));
         Assert.Empty(Engine.Errors);
     }
 }
