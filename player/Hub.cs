@@ -32,6 +32,8 @@ public static partial class Scenes
             cButtonOnOff tab = Add<cButtonOnOff>("Tab" + place, bottom);
             tab.transform.localPosition = new Vector3((i - 3) * 100, -600);
             tab.gameObject.AddComponent<BoxCollider2D>();
+            // Its NGUI button calls ButtonOnOff with the tab's own place.
+            ButtonTo(tab.gameObject, main, "ButtonOnOff").onClick[0].parameters = new[] { new EventDelegate.Parameter(place) };
             tab._onObj = Add<UISprite>("On", tab.transform).gameObject;
             tab._offObj = Add<UISprite>("Off", tab.transform).gameObject;
             (place == _eScenePlace.Home ? tab._offObj : tab._onObj).SetActive(false);

@@ -46,6 +46,7 @@ public static partial class Scenes
         game._ballout = Add<cDefenceBallOut>("BallOut");
         game._ball = Prefab("MiniGame/Defence/Ball");
         game._ball.AddComponent<Rigidbody2D>();
+        game._ball.AddComponent<BoxCollider2D>();
         game._ball.AddComponent<AudioSource>();
         game._ball.AddComponent<cDefenceBall>();
         foreach (eWall side in new[] { eWall.L, eWall.R, eWall.D })

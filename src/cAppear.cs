@@ -14,14 +14,11 @@ public class cAppear : cWaveStep
 
 	public override IEnumerator _Run(cWaveManager wave)
 	{
-		_state = _eWaveState.cAppear;
 		cGameUIManager._GetInst()._uiProgression._ProGressionContinue(_appearCount + 1);
 		for (int i = 0; i < _count; i++)
 		{
-			_state = _eWaveState.cAppearing;
 			wave._Send(_kind);
 			yield return new WaitForSeconds(_gap);
 		}
-		_state = _eWaveState.End;
 	}
 }

@@ -7,9 +7,7 @@ public class cFinal : cWaveStep
 {
 	public override IEnumerator _Run(cWaveManager wave)
 	{
-		_state = _eWaveState.cFinal;
 		while (wave._LiveCount() > 0)
 			yield return null;
-		_state = _eWaveState.Clear;
 	}
 }

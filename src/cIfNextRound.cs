@@ -7,9 +7,7 @@ public class cIfNextRound : cWaveStep
 {
 	public override IEnumerator _Run(cWaveManager wave)
 	{
-		_state = _eWaveState.cIfNextRound;
 		while (wave._LiveCount() > 0)
 			yield return null;
-		_state = _eWaveState.End;
 	}
 }

@@ -10,8 +10,6 @@ public class cIfTime : cWaveStep
 
 	public override IEnumerator _Run(cWaveManager wave)
 	{
-		_state = _eWaveState.cIfTime;
 		yield return new WaitForSeconds(_time);
-		_state = _eWaveState.End;
 	}
 }

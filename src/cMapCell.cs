@@ -8,5 +8,4 @@ public class cMapCell : MonoBehaviour
 {
 	[HideInInspector]
 	public GameObject _object;
-	public eMAPSTATE _state = eMAPSTATE.Empty;
 }

@@ -14,7 +14,6 @@ public class cNotUISlotManager : MonoBehaviour
 		Close
 	}
 
-	public _eSlotState _state = _eSlotState.Close;
 	public cMapCell _MapArea;
 	public GameObject _CreateSlot;
 	public GameObject _DeleteSlot;
@@ -33,7 +32,6 @@ public class cNotUISlotManager : MonoBehaviour
 	/// </summary>
 	public void _SlotOpen(Vector3 position, _eSlotState state)
 	{
-		_state = state;
 		_CreateSlot.SetActive(state == _eSlotState.CreateOpen);
 		_DeleteSlot.SetActive(state == _eSlotState.DeleteOpen);
 		cMainGame._GetInst()._gameTouchManager._isOpen = true;
@@ -42,7 +40,6 @@ public class cNotUISlotManager : MonoBehaviour
 
 	public void _SlotClose()
 	{
-		_state = _eSlotState.Close;
 		_CreateSlot.SetActive(false);
 		_DeleteSlot.SetActive(false);
 		cMainGame._GetInst()._gameTouchManager._isOpen = false;

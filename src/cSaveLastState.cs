@@ -59,10 +59,10 @@ public class cSaveLastState : MonoBehaviour
                 _Chapters[_chpater].GetChild(_stage).GetComponent<cStage>()._NewOpenStage();
             }
 
-            if (cRoot._GetInst()._chapter != _chpater || cRoot._GetInst()._stage != _stage)
+            if (cRoot._GetInst()._chapter - 1 != _chpater || cRoot._GetInst()._stage - 1 != _stage)
             {
-                // cRoot's chapter and stage are compared with 0-based indices here but used as
-                // 1-based below, where 1 is subtracted, unless both are 0.
+                // cRoot's chapter and stage are 1-based (both 0 before any stage is played), so 1
+                // is subtracted to compare and index them.
                 if (cRoot._GetInst()._chapter == 0 && cRoot._GetInst()._stage == 0)
                 {
                     GetComponent<UIScrollView>().MoveRelative(new Vector2(0, (_Chapters[_chpater].transform.localPosition.y + _Chapters[_chpater].GetChild(_stage).transform.localPosition.y) * -1));
@@ -74,7 +74,7 @@ public class cSaveLastState : MonoBehaviour
             }
             else
             {
-                GetComponent<UIScrollView>().MoveRelative(new Vector2(0, (_Chapters[cRoot._GetInst()._chapter].transform.localPosition.y + _Chapters[cRoot._GetInst()._chapter].GetChild(cRoot._GetInst()._stage).transform.localPosition.y) * -1));
+                GetComponent<UIScrollView>().MoveRelative(new Vector2(0, (_Chapters[_chpater].transform.localPosition.y + _Chapters[_chpater].GetChild(_stage).transform.localPosition.y) * -1));
             }
 
             // House sits 52 units and the effect 30 units above the newest stage; for example a

@@ -10,10 +10,8 @@ public class cSpecial : cWaveStep
 
 	public override IEnumerator _Run(cWaveManager wave)
 	{
-		_state = _eWaveState.cSpecial;
 		for (int i = 0; i < _count; i++)
 			wave._Send(_kind);
 		yield return null;
-		_state = _eWaveState.End;
 	}
 }

@@ -3,8 +3,8 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// A stage on the hub map. It is open once its key "chapter_stage" holds StageOpen, StageClear or
-/// StagePerfectClear. A click on an open stage shows its rewards and starts it through the loading
-/// scene.
+/// StagePerfectClear. An open stage shows its clear and perfect rewards on the map; a click on it
+/// starts it through the loading scene.
 /// </summary>
 public class cStage : MonoBehaviour
 {
@@ -23,6 +23,11 @@ public class cStage : MonoBehaviour
         _stage = stage;
         _objLock.SetActive(!_GetOpen());
         _objNew.SetActive(false);
+        if (!_GetOpen())
+            return;
+        cClearDBINFO.cClearDB db = cManagerMainScene._GetInst()._cleardbinfo._GetPerfectDB(_chapter, _stage);
+        db._Clear()._UISetting(_spriteClear, _labelClear);
+        db._ClearPerfect()._UISetting(_spritePerfect, _labelPerfect);
     }
 
     public bool _GetOpen()
@@ -40,10 +45,6 @@ public class cStage : MonoBehaviour
         if (!_GetOpen())
             return;
         cManagerMainScene._GetInst()._GetAudioSource().PlayOneShot(cManagerMainScene._GetInst()._OkButton);
-        cClearDBINFO.cClearDB db = cManagerMainScene._GetInst()._cleardbinfo._GetPerfectDB(_chapter, _stage);
-        db._Clear()._UISetting(_spriteClear, _labelClear);
-        db._ClearPerfect()._UISetting(_spritePerfect, _labelPerfect);
-
         cRoot._GetInst()._chapter = _chapter;
         cRoot._GetInst()._stage = _stage;
         cRoot._GetInst()._stageName = string.Format("{0}_{1}", _chapter, _stage);

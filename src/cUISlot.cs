@@ -14,7 +14,6 @@ public class cUISlot : MonoBehaviour
 		cMapCell cell = _slotManager._MapArea;
 		cell._object = Instantiate<GameObject>(_mushroom, cell.transform);
 		cell._object.transform.localPosition = Vector2.zero;
-		cell._state = eMAPSTATE.Crammed;
 		_slotManager._SlotClose();
 	}
 }

@@ -10,10 +10,8 @@ public class cWarning : cWaveStep
 
 	public override IEnumerator _Run(cWaveManager wave)
 	{
-		_state = _eWaveState.cWarning;
 		cGameUIManager._GetInst()._WarningUI.SetActive(true);
 		yield return new WaitForSeconds(_time);
 		cGameUIManager._GetInst()._WarningUI.SetActive(false);
-		_state = _eWaveState.End;
 	}
 }

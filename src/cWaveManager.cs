@@ -16,7 +16,6 @@ public class cWaveManager : MonoBehaviour
 
 	public GameObject _barteria;	// bacterium prefab (cBarteriaBase)
 	public GameObject _goldFever;	// the scene's gold fever object, on only for stages that have it
-	public _eWaveState _state = _eWaveState.Awake;
 
 	List<cBarteriaBase> _live = new List<cBarteriaBase>();
 
@@ -67,7 +66,6 @@ public class cWaveManager : MonoBehaviour
 		while (!cMainGame._GetInst()._Start)
 			yield return null;
 
-		_state = _eWaveState.Start;
 		while (_stageIndex < _stageList.Count)
 		{
 			IEnumerator step = _stageList[_stageIndex]._Run(this);
@@ -78,7 +76,6 @@ public class cWaveManager : MonoBehaviour
 		while (_LiveCount() > 0)
 			yield return null;
 
-		_state = _eWaveState.Clear;
 		cMainGame._GetInst()._Start = false;
 		cGameUIManager._GetInst()._GameClearUI.SetActive(true);
 	}

@@ -6,7 +6,5 @@ using System.Collections;
 /// </summary>
 public abstract class cWaveStep
 {
-	public _eWaveState _state = _eWaveState.Awake;
-
 	public abstract IEnumerator _Run(cWaveManager wave);
 }

@@ -37,6 +37,8 @@ public class HubTests : Drive
         Assert.Equal("300", Label("LabelRuby"));
         Assert.Equal("0", Label("LabelForce"));
         Assert.All(main._BottomButtonList, tab => Assert.False(tab.GetComponent<BoxCollider2D>().enabled));
+        Do("click cButtonOnOff#4");
+        Assert.Equal(_eScenePlace.Home, main._ePlace);
         Assert.False(main._topboxlist[0].enabled);
         Assert.True(main._IsExclamation(_eScenePlace.Shop));
         Assert.All(main._listExclamation, e => Assert.False(e._GetObj().activeSelf));
@@ -57,7 +59,7 @@ public class HubTests : Drive
         Assert.False(main._BackPanel.gameObject.activeSelf);
         Assert.True(home._onObj.activeSelf);
 
-        Do("tap cManagerMainScene.ButtonOnOff Farm False");
+        Do("click cButtonOnOff#4");
         Assert.Equal(_eScenePlace.Farm, main._ePlace);
         Assert.True(main._BackPanel.gameObject.activeSelf);
         Assert.True(farm._onObj.activeSelf && !farm._offObj.activeSelf);
@@ -71,7 +73,7 @@ public class HubTests : Drive
         Assert.False(main._IsExclamation(_eScenePlace.Shop));
         Assert.False(farm._onObj.activeSelf);
 
-        Do("tap cManagerMainScene.ButtonOnOff Home False");
+        Do("click cButtonOnOff#3");
         Do("tap cManagerMainScene._ButtonMoveShopRuby");
         Assert.Equal(_eScenePlace.Shop, main._ePlace);
         Assert.Empty(Engine.Errors);
@@ -88,11 +90,28 @@ public class HubTests : Drive
         Assert.True(stages[2]._objLock.activeSelf);
         Assert.True(stages[1]._objNew.activeSelf);
         Assert.False(stages[0]._objNew.activeSelf);
+        Assert.StartsWith("[FFE300FF]20[", stages[1]._labelPerfect.text);
+        Assert.True(string.IsNullOrEmpty(stages[2]._labelPerfect.text));
         Assert.Equal(-stages[1].transform.localPosition.y, map.transform.localPosition.y);
 
         map.GetComponent<UIScrollView>().MoveRelative(new Vector3(0, -900));
         Do("tap cSaveLastState._ButtonPositionBack");
         Assert.Equal(-stages[1].transform.localPosition.y, map.transform.localPosition.y);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Back_from_a_stage_the_map_scrolls_to_the_stage_just_played()
+    {
+        Hub("1_1", "StageClear", "1_2", "StageClear", "2_3", "StageOpen");
+        Do("click cStage#1");
+        Do("wait 4");
+        Assert.Equal(3, Engine.SceneIndex);
+        Do("tap cGameUIManager._HomeButton");
+        Do("wait 4");
+        Assert.Equal(2, Engine.SceneIndex);
+        cSaveLastState map = Find<cSaveLastState>();
+        Assert.Equal(-map._Chapters[0].GetChild(1).localPosition.y, map.transform.localPosition.y);
         Assert.Empty(Engine.Errors);
     }
 
@@ -202,8 +221,8 @@ public class HubTests : Drive
     [Fact]
     public void Back_key_first_cancels_a_mushroom_choice()
     {
-        Hub();
-        Do("tap cManagerMainScene.ButtonOnOff MushRoom False");
+        Hub("1_1", "StageClear");
+        Do("click cButtonOnOff#2");
         Do("click cMushRoom#0");
         Assert.NotNull(Find<cClickObject>());
         Do("key escape");

@@ -91,11 +91,13 @@ public class MiniGameTests : Drive
         Do("tap cDefenceGame._Start");
         Do("wait 4");
         cBarteriaBase air = Find<cBarteriaBase>();
-        int flying = StageTests.Active<cBarteriaBase>();
-        Assert.True(flying >= 2);
+        Assert.True(StageTests.Active<cBarteriaBase>() >= 2);
         Do("tap cDefenceBall.OnCollisionEnter2D cBarteriaBase#0");
         Assert.False(air.gameObject.activeSelf);
-        Assert.Equal(flying - 1, StageTests.Active<cBarteriaBase>());
+        Transform ball = Find<cDefenceBall>().transform;
+        ball.position = new Vector3(2, -9);
+        Do("tap cDefenceBallOut.OnTriggerEnter2D cDefenceBall#0");
+        Assert.Equal(new Vector3(-1, 5), ball.position);
 
         Do("tap cBarricade.OnTriggerEnter2D cBarteriaBase#0");
         Do("wait 1");

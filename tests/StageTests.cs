@@ -46,9 +46,8 @@ public class StageTests : Drive
         ToHub();
         Do("click cStage#1");
         Assert.Equal(2, Engine.SceneIndex);
-        cStage first = Find<cStage>();
-        Engine.SendMessage(first.gameObject, "OnClick");
-        Assert.StartsWith("[FFE300FF]3[", first._labelPerfect.text);
+        Assert.StartsWith("[FFE300FF]3[", Find<cStage>()._labelPerfect.text);
+        Do("click cStage#0");
         Do("wait 4");
         Assert.Equal(3, Engine.SceneIndex);
         Assert.Equal("50", Label("LabelLife"));
@@ -210,7 +209,7 @@ public class StageTests : Drive
         }
         Assert.Equal(16, tutorial._index);
         foreach (int cell in new[] { 18, 19, 20, 21, 22, 23 })
-            Assert.Equal(eMAPSTATE.Crammed, cMainGame._GetInst()._mapManager._mapList[cell]._state);
+            Assert.NotNull(cMainGame._GetInst()._mapManager._mapList[cell]._object);
         Assert.True(cMainGame._GetInst()._gameTouchManager.gameObject.activeSelf);
 
         HitAll();

@@ -10,16 +10,24 @@ public class EventDelegate
 {
 	public delegate void Callback();
 
-	// An argument of the method, as the inspector sets it.
+	// An argument of the method, as the inspector sets it: an object, or a value such as an enum.
 	[Serializable]
 	public class Parameter
 	{
 		public UnityEngine.Object obj;
+		object mValue;
 
 		public Parameter(UnityEngine.Object obj)
 		{
 			this.obj = obj;
 		}
+
+		public Parameter(object val)
+		{
+			mValue = val;
+		}
+
+		public object value { get { return mValue ?? obj; } }
 	}
 
 	public Parameter[] parameters;
@@ -64,7 +72,7 @@ public class EventDelegate
 		ParameterInfo[] ps = method.GetParameters();
 		object[] args = new object[ps.Length];
 		for (int i = 0; i < ps.Length; i++)
-			args[i] = parameters != null && i < parameters.Length ? parameters[i].obj
+			args[i] = parameters != null && i < parameters.Length ? parameters[i].value
 				: ps[i].ParameterType.IsValueType ? Activator.CreateInstance(ps[i].ParameterType) : null;
 		try
 		{

@@ -45,7 +45,6 @@ public class UI2DSpriteAnimation : MonoBehaviour
 {
 	public int frameIndex = 0;
 	public int framerate = 20;
-	public Sprite[] frames;
 
 	float mWait;
 
@@ -58,8 +57,6 @@ public class UI2DSpriteAnimation : MonoBehaviour
 			return;
 		mWait += 1f / framerate;
 		frameIndex++;
-		if (frames != null && frames.Length > 0 && frameIndex >= frames.Length)
-			frameIndex = 0;
 	}
 
 	public void ResetToBeginning()

@@ -68,13 +68,10 @@ namespace UnityEngine.Purchasing
 	{
 		public ProductDefinition definition { get; private set; }
 		public ProductMetadata metadata { get; private set; }
-		public bool availableToPurchase { get; private set; }
-
-		public Product(ProductDefinition definition, ProductMetadata metadata, bool available)
+		public Product(ProductDefinition definition, ProductMetadata metadata)
 		{
 			this.definition = definition;
 			this.metadata = metadata;
-			availableToPurchase = available;
 		}
 	}
 
@@ -124,17 +121,12 @@ namespace UnityEngine.Purchasing
 	public static class UnityPurchasing
 	{
 		public static bool StandInPays;
-		public static readonly Dictionary<string, string> StandInPrices = new Dictionary<string, string>();
 
 		public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
 		{
 			StandInStore store = new StandInStore(listener);
 			foreach (ProductDefinition d in builder.products)
-			{
-				string price;
-				StandInPrices.TryGetValue(d.id, out price);
-				store.products.Add(new Product(d, new ProductMetadata(price ?? ""), true));
-			}
+				store.products.Add(new Product(d, new ProductMetadata("")));
 			listener.OnInitialized(store, store);
 		}
 
@@ -154,7 +146,7 @@ namespace UnityEngine.Purchasing
 			{
 				Product p = products.WithID(productId);
 				if (p == null)
-					mListener.OnPurchaseFailed(new Product(new ProductDefinition(productId, ProductType.Consumable), new ProductMetadata(""), false), PurchaseFailureReason.ProductUnavailable);
+					mListener.OnPurchaseFailed(new Product(new ProductDefinition(productId, ProductType.Consumable), new ProductMetadata("")), PurchaseFailureReason.ProductUnavailable);
 				else if (!StandInPays)
 					mListener.OnPurchaseFailed(p, PurchaseFailureReason.PaymentDeclined);
 				else

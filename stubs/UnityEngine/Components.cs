@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine's built-in components: colliders, Rigidbody2D, renderers, Sprite, Camera and Animator.
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -82,11 +81,8 @@ namespace UnityEngine
 
 	public sealed class Animator : Behaviour
 	{
-		public string lastTrigger;
-		public readonly Dictionary<string, int> integers = new Dictionary<string, int>();
+		public void SetTrigger(string name) { }
 
-		public void SetTrigger(string name) { lastTrigger = name; }
-
-		public void SetInteger(string name, int value) { integers[name] = value; }
+		public void SetInteger(string name, int value) { }
 	}
 }
