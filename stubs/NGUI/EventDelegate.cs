@@ -14,20 +14,12 @@ public class EventDelegate
 	[Serializable]
 	public class Parameter
 	{
-		public UnityEngine.Object obj;
-		object mValue;
+		public object value;
 
-		public Parameter(UnityEngine.Object obj)
+		public Parameter(object value)
 		{
-			this.obj = obj;
+			this.value = value;
 		}
-
-		public Parameter(object val)
-		{
-			mValue = val;
-		}
-
-		public object value { get { return mValue ?? obj; } }
 	}
 
 	public Parameter[] parameters;

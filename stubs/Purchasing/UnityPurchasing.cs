@@ -68,6 +68,7 @@ namespace UnityEngine.Purchasing
 	{
 		public ProductDefinition definition { get; private set; }
 		public ProductMetadata metadata { get; private set; }
+
 		public Product(ProductDefinition definition, ProductMetadata metadata)
 		{
 			this.definition = definition;
