@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Static arrays shuttled between PlayerPrefs and cloud saves. The _Save methods fill an array from
@@ -357,9 +358,8 @@ public class CloudVariables : MonoBehaviour {
 				
 				PlayerPrefs.SetString(key, "True");
 				PlayerPrefs.SetString(valuekey, "cFarmManager+cCulture1");
-				// DateTime.ToString uses the current culture's format, so the reader of "_Time"
-				// must parse it with the same culture.
-				PlayerPrefs.SetString(timekey, timeKey.ToString());
+				// Written in the invariant culture, as the reader of "_Time" parses it.
+				PlayerPrefs.SetString(timekey, timeKey.ToString(CultureInfo.InvariantCulture));
 			}break;
 			case 3:
 			{
@@ -367,7 +367,7 @@ public class CloudVariables : MonoBehaviour {
 				
 				PlayerPrefs.SetString(key, "True");
 				PlayerPrefs.SetString(valuekey, "cFarmManager+cCulture2");
-				PlayerPrefs.SetString(timekey, timeKey.ToString());
+				PlayerPrefs.SetString(timekey, timeKey.ToString(CultureInfo.InvariantCulture));
 			}break;
 			case 4:
 			{
@@ -375,7 +375,7 @@ public class CloudVariables : MonoBehaviour {
 				
 				PlayerPrefs.SetString(key, "True");
 				PlayerPrefs.SetString(valuekey, "cFarmManager+cCulture3");
-				PlayerPrefs.SetString(timekey, timeKey.ToString());
+				PlayerPrefs.SetString(timekey, timeKey.ToString(CultureInfo.InvariantCulture));
 			}break;
 			case 5:
 			{
@@ -383,7 +383,7 @@ public class CloudVariables : MonoBehaviour {
 				
 				PlayerPrefs.SetString(key, "True");
 				PlayerPrefs.SetString(valuekey, "cFarmManager+cCulture4");
-				PlayerPrefs.SetString(timekey, timeKey.ToString());
+				PlayerPrefs.SetString(timekey, timeKey.ToString(CultureInfo.InvariantCulture));
 			}break;
 			}
 
@@ -507,7 +507,7 @@ public class CloudVariables : MonoBehaviour {
 				{
 					
 					System.DateTime timeKey = time.Add(new System.TimeSpan(0,0, 21600));
-					PlayerPrefs.SetString(key, timeKey.ToString());
+					PlayerPrefs.SetString(key, timeKey.ToString(CultureInfo.InvariantCulture));
 					string str_job = string.Empty;
 					for(int j=0; j<1; ++j)
 					{
@@ -522,7 +522,7 @@ public class CloudVariables : MonoBehaviour {
 				{
 					
 					System.DateTime timeKey = time.Add(new System.TimeSpan(0,0, 28800));
-					PlayerPrefs.SetString(key, timeKey.ToString());
+					PlayerPrefs.SetString(key, timeKey.ToString(CultureInfo.InvariantCulture));
 					string str_job = string.Empty;
 					for(int j=0; j<2; ++j)
 					{
@@ -538,7 +538,7 @@ public class CloudVariables : MonoBehaviour {
 				{
 					
 					System.DateTime timeKey = time.Add(new System.TimeSpan(0,0, 36000));
-					PlayerPrefs.SetString(key, timeKey.ToString());
+					PlayerPrefs.SetString(key, timeKey.ToString(CultureInfo.InvariantCulture));
 					string str_job = string.Empty;
 					for(int j=0; j<2; ++j)
 					{

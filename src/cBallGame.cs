@@ -236,8 +236,7 @@ public class cBallGame : MonoBehaviour
         }
         else
         {
-            // After six blocks Update is switched off; this also makes _ShakeStart ignore later
-            // requests.
+            // After six blocks Update is switched off.
             enabled = false;
         }
     }
@@ -329,7 +328,7 @@ public class cBallGame : MonoBehaviour
 
     public void _ShakeStart()
     {
-        if (!gameObject.activeSelf || !this.enabled)
+        if (!gameObject.activeSelf)
             return;
         StartCoroutine(_Shake());
     }

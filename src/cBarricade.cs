@@ -6,7 +6,7 @@ public class cBarricade : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D other)
     {
-        if(other.gameObject.layer == LayerMask.NameToLayer("Air_MonsterLayer") && !cDefenceGame._GetInst()._ui._Clear.activeSelf)
+        if(other.gameObject.layer == LayerMask.NameToLayer("Air_MonsterLayer"))
         {
             cDefenceGame._GetInst()._EndGame();
         }

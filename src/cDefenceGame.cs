@@ -198,10 +198,13 @@ public class cDefenceGame : MonoBehaviour
 
     /// <summary>
     /// Gold is always paid; stones and creature only for _clearLavel above 0. _clearLavel must be
-    /// 0..3. Called by the timer or by the barrier, so it can run before time expires.
+    /// 0..3. Called by the timer or by the barrier, so it can run before time expires; a game
+    /// already ended (its clear panel shown) is not ended or paid again.
     /// </summary>
     public void _EndGame()
     {
+        if (_ui._Clear.activeSelf)
+            return;
         _ui._EndTime(_ts);
 
         _ballout.gameObject.SetActive(false);

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 /// <summary>
@@ -179,9 +180,9 @@ public class cFarm : MonoBehaviour
             if (timevalue != string.Empty)
             {
                 // The end time is stored with DateTime.ToString and parsed with
-                // Convert.ToDateTime, both in the current culture, so a change of device culture
-                // between save and load can make parsing fail.
-                System.DateTime endtime = System.Convert.ToDateTime(timevalue);
+                // Convert.ToDateTime, both in the invariant culture, so a change of device culture
+                // between save and load does not matter.
+                System.DateTime endtime = System.Convert.ToDateTime(timevalue, CultureInfo.InvariantCulture);
                 System.DateTime nowTime = System.DateTime.Now;
 
                 GameObject baby = Instantiate(cManagerMainScene._GetInst()._farmManager._babyObj[Random.Range(0, 4)], transform);
@@ -250,7 +251,7 @@ public class cFarm : MonoBehaviour
         System.DateTime endTime = tempTime.Add(new System.TimeSpan(0, 0, _culture._GetGrowTime()));
 
         string timekey = string.Format("{0}{1}{2}", _eDateKey.Farm.ToString(), _number, "_Time");
-        PlayerPrefs.SetString(timekey, endTime.ToString());
+        PlayerPrefs.SetString(timekey, endTime.ToString(CultureInfo.InvariantCulture));
 
         string Comkey = string.Format("{0}{1}{2}", _eDateKey.Farm.ToString(), _number, "_Compensation");
         PlayerPrefs.SetString(Comkey, _culture.GetType().ToString());
@@ -448,7 +449,7 @@ public class cFarm : MonoBehaviour
         _CreateCoroutinesCard();
         _state = _FarmState.Gifting;
         // An early finish saves its end time as now, so the plot is still ready after a restart.
-        PlayerPrefs.SetString(string.Format("{0}{1}{2}", _eDateKey.Farm.ToString(), _number, "_Time"), System.DateTime.Now.ToString());
+        PlayerPrefs.SetString(string.Format("{0}{1}{2}", _eDateKey.Farm.ToString(), _number, "_Time"), System.DateTime.Now.ToString(CultureInfo.InvariantCulture));
         _RollBack();
         StopAllCoroutines();
 

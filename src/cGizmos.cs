@@ -11,15 +11,14 @@ public class cGizmos : MonoBehaviour {
 	/// </summary>
 	void OnDrawGizmos() {
 
-		Gizmos.DrawSphere(transform.position, _rad);
-		// The colour is set after the sphere is drawn, so it applies to the next gizmo drawn, not
-		// to this sphere.
+		// The colour is set before the sphere is drawn, so it applies to this sphere.
 		Gizmos.color = color;
+		Gizmos.DrawSphere(transform.position, _rad);
 
 		if (_drawEnd != null) {
 
-			// Debug.DrawLine does not use the Gizmos colour and only shows in the Scene view.
-			Debug.DrawLine(transform.position, _drawEnd.position);
+			// Debug.DrawLine only shows in the Scene view; it is given the same colour.
+			Debug.DrawLine(transform.position, _drawEnd.position, color);
 
 		}
 

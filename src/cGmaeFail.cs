@@ -49,7 +49,9 @@ public class cGmaeFail : MonoBehaviour
 
 			// Destroy is deferred until the end of the frame, so the UISprite is still present
 			// while the code below runs. A UI2DSprite is added to the same GameObject, and that
-			// sprite is the one configured and given depth 4.
+			// sprite is the one configured and given depth 4. When the panel shows again, the slot
+			// already holds that UI2DSprite and is kept as it is.
+			if (obj._icon == null) return;
 			GameObject.Destroy(obj._icon);
 			switch(_jobnumber)
 			{

@@ -381,8 +381,9 @@ public class cGoogldPlayService : UnityEngine.MonoBehaviour {
 			{
 				//인트로 플레이처리후  
 				string save_intro = _eDateKey.Intro.ToString();
-				// These flags are written only when cloud data exists, and before the data is
-				// parsed.
+				// Local preferences are wiped only once cloud data exists. These flags are written
+				// then, before the data is parsed.
+				PlayerPrefs.DeleteAll();
 				PlayerPrefs.SetString(save_intro, "true");
 				PlayerPrefs.SetString("First", "true");
 				

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -65,15 +66,15 @@ public class cJob : MonoBehaviour {
     public void _StartWork()
     {
         cManagerMainScene._GetInst()._GetAudioSource().PlayOneShot(cManagerMainScene._GetInst()._OkButton);
-            // The end time is stored as local DateTime text and read back with Convert.ToDateTime,
-            // so both sides use the same culture and clock.
+            // The end time is stored as local DateTime text in the invariant culture and read back
+            // the same way, so a change of device culture in between does not matter.
             System.DateTime now = System.DateTime.Now;
             System.DateTime add = now.Add(new System.TimeSpan(0, 0, _infomation._Getneedsecondtime()));
             string str = string.Format("{0}{1}{2}",
                     _eDateKey.Job.ToString(),
                     _number,
                     "_Time");
-            PlayerPrefs.SetString(str, add.ToString());
+            PlayerPrefs.SetString(str, add.ToString(CultureInfo.InvariantCulture));
             _timeCount = new TimeSpan(0, 0, _infomation._Getneedsecondtime());
             for(int i = 0; i < _listRoom.Count; i++)
             {
@@ -109,7 +110,7 @@ public class cJob : MonoBehaviour {
         string value = PlayerPrefs.GetString(str);
         if (value != string.Empty)
         {
-            System.DateTime targetTime = System.Convert.ToDateTime(value);
+            System.DateTime targetTime = System.Convert.ToDateTime(value, CultureInfo.InvariantCulture);
             System.DateTime presentTime = System.DateTime.Now;
             // If the end time passed while the game was closed, the difference is negative, so the
             // countdown loop is skipped and the job completes at once.
@@ -175,9 +176,8 @@ public class cJob : MonoBehaviour {
         while (_timeCount.TotalSeconds > 0)
         {
             _timeCount = _timeCount.Add(-_constSeconds);
-            // Anything under an hour shows minutes and seconds here, so the seconds-only branch
-            // below never runs.
-            if (_timeCount.TotalSeconds < 60 * 60)
+            // From a minute to an hour shows minutes and seconds, under a minute seconds only.
+            if (_timeCount.TotalSeconds < 60 * 60 && _timeCount.TotalSeconds >= 60)
             {
                 _LabelTime.text = _timeCount.Minutes + LanguageManager.GetInstance().GetWord("#Minute") + _timeCount.Seconds + LanguageManager.GetInstance().GetWord("#Second");
             }

@@ -367,7 +367,7 @@ public class cMushRoom : MonoBehaviour
         _belong = cManagerMainScene._GetInst()._mushroomWindow._GridAdd(_MushRoomBelong.OutBattDeckInCardDeck, this.transform, this);
 
 
-        _LabelState.text = LanguageManager.GetInstance().GetWord("#Battle");
+        _LabelState.text = LanguageManager.GetInstance().GetWord("#Idle");
 
 
 

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Controls the daily draw grid: one cPick per child, each bound to a persisted slot record, with
@@ -548,24 +549,24 @@ public class cPickManager : MonoBehaviour {
         DateTime crrentTime = DateTime.UtcNow.AddHours(9);
         if (sLoadTime == string.Empty)
         {
-            // Targets 06:00 of the next day: for example at 14:25, 24 - 14 + 6 = 16 hours gives
-            // 06:25, then minutes and seconds are trimmed to 06:00:00.
-            int limittimeonToday = 24 - crrentTime.Hour + 6;
+            // Targets the next 06:00: for example at 14:25, 24 - 14 + 6 = 16 hours gives 06:25, then
+            // minutes and seconds are trimmed to 06:00:00; at 03:25 it is 06:00 the same day.
+            int limittimeonToday = (crrentTime.Hour < 6 ? 0 : 24) - crrentTime.Hour + 6;
             crrentTime = crrentTime.AddHours(limittimeonToday);
             crrentTime = crrentTime.AddMinutes(-crrentTime.Minute);
             crrentTime = crrentTime.AddSeconds(-crrentTime.Second);
-            PlayerPrefs.SetString(sTime, crrentTime.ToString());
+            PlayerPrefs.SetString(sTime, crrentTime.ToString(CultureInfo.InvariantCulture));
 
             TimeSpan timecount = (crrentTime) - DateTime.UtcNow.AddHours(9);
             _timeCount = timecount;
         }
         else
         {
-            DateTime loadTime = Convert.ToDateTime(sLoadTime);
-            string[] stringTime = loadTime.GetDateTimeFormats();
-            // Reparses through one of the default format strings; this depends on that list having
-            // at least seven entries on the device culture.
-            loadTime = Convert.ToDateTime(stringTime[6]);
+            // Saved and read in the invariant culture, so a change of device culture between the two
+            // does not matter; the reparse goes through the general format, date and time.
+            DateTime loadTime = Convert.ToDateTime(sLoadTime, CultureInfo.InvariantCulture);
+            string[] stringTime = loadTime.GetDateTimeFormats('G', CultureInfo.InvariantCulture);
+            loadTime = Convert.ToDateTime(stringTime[0], CultureInfo.InvariantCulture);
             DateTime currenttTime = (DateTime.UtcNow.AddHours(9));
             TimeSpan timecount = (loadTime) - currenttTime;
             _timeCount = timecount;
@@ -598,6 +599,7 @@ public class cPickManager : MonoBehaviour {
 
             /// DB 초기화
             _DBAllDelete();
+            _listDB.Clear();
             _DBInit();
             _SlotInit();
             /// DB 초기화
@@ -802,6 +804,8 @@ public class cPickManager : MonoBehaviour {
             PlayerPrefs.SetString(sDB, string.Empty);
             string sFirst = string.Format("{0}",_eDateKey.PickFirst.ToString());
             PlayerPrefs.SetString(sFirst, string.Empty);
+            string sIndex = string.Format("{0}{1}", _eDateKey.PickIndex, z.ToString());
+            PlayerPrefs.SetString(sIndex, string.Empty);
         }
     }
     /// <summary>

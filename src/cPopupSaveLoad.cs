@@ -70,9 +70,8 @@ public class cPopupSaveLoad : MonoBehaviour
 
     public void _Load()
     {
-        // Local preferences are wiped before the cloud load starts, so a failed load leaves none
-        // of the old local data.
-        PlayerPrefs.DeleteAll();
+        // Local preferences are replaced only once the cloud data has been read, so a failed load
+        // keeps the local data.
         cGoogldPlayService.Instance.LoadData();
 
         GameObject _ObjList = Instantiate(_popupDontTouch, transform);

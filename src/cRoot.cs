@@ -52,9 +52,10 @@ public class cRoot : MonoBehaviour
             _chapter = _GetInst()._chapter;
             _stage= _GetInst()._stage;
             Destroy(this.gameObject);
+            return;
         }
-        // The instance field is assigned after the duplicate check. _GetInst returns this object
-        // from here on.
+        // A duplicate destroys itself above and returns, so the persistent object stays the one
+        // that _GetInst returns.
         _inst = this;
 
         _absmanager = new cAbsManager();
@@ -693,18 +694,18 @@ public class cRoot : MonoBehaviour
 
         public void _Gift()
         {
-            // Once all three tiers are claimed, further calls do nothing.
-            if (_Level >= 3) return;
+            // Once every tier is claimed, further calls do nothing.
+            if (_Level >= _listGift.Length) return;
 
             string _count = string.Format("{0}{1}", _number, "Count");
             PlayerPrefs.SetString(_count, _Count.ToString());
 
-            // For Ach_j the stored count is reset to 0 on each claim. Other achievements keep a
+            // For Ach_j each claim uses up one count, saved as in memory. Other achievements keep a
             // cumulative count.
             if(_number==_eDateKey.Ach_j)
             {
                 _Count--;
-                PlayerPrefs.SetString(_count, "0");
+                PlayerPrefs.SetString(_count, _Count.ToString());
             }
 
             if (_Level==2)

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Shop screen controller: life upgrades paid in coins, gold and character purchases paid in gems,
@@ -493,26 +494,25 @@ public class cShopManager : MonoBehaviour {
         System.TimeSpan zero = new System.TimeSpan(1, 0, 0);  //한시간
         if (sleep == string.Empty)
         {
-            // Moves ahead to 06:00 on the next day. For example, at 14:25:10 it adds 16 hours,
-            // then strips minutes and seconds, giving 06:00:00 the next day. Sub-second parts are
-            // left as they are.
-            int sleepcount = 24 - today.Hour + 6;
+            // Moves ahead to the next 06:00. For example, at 14:25:10 it adds 16 hours, then strips
+            // minutes and seconds, giving 06:00:00 the next day; before 06:00 it is the same day.
+            // Sub-second parts are left as they are.
+            int sleepcount = (today.Hour < 6 ? 0 : 24) - today.Hour + 6;
             today = today.AddHours(sleepcount);
             today = today.AddMinutes(-today.Minute);
             today = today.AddSeconds(-today.Second);
-            // Saved with the current culture's DateTime.ToString format and parsed back below with
-            // Convert.ToDateTime, so both steps depend on the same culture.
-            PlayerPrefs.SetString(keystring, today.ToString());
+            // Saved and parsed back below in the invariant culture, so a change of device culture
+            // between the two does not matter.
+            PlayerPrefs.SetString(keystring, today.ToString(CultureInfo.InvariantCulture));
             System.TimeSpan tommorow =  today - System.DateTime.UtcNow.AddHours(9);
             zero = tommorow;
         }
         else
         {
-            System.DateTime now = System.Convert.ToDateTime(sleep);
-            string[] dateInfo = now.GetDateTimeFormats();
-            // Re-parses the date through index 6 of GetDateTimeFormats(). What that format is
-            // depends on the culture.
-            now = System.Convert.ToDateTime(dateInfo[6]);
+            System.DateTime now = System.Convert.ToDateTime(sleep, CultureInfo.InvariantCulture);
+            string[] dateInfo = now.GetDateTimeFormats('G', CultureInfo.InvariantCulture);
+            // Re-parses the date through the general format, which keeps the time of day.
+            now = System.Convert.ToDateTime(dateInfo[0], CultureInfo.InvariantCulture);
             System.DateTime date = System.DateTime.UtcNow.AddHours(9);
             System.TimeSpan result = now - date;
             zero = result;
@@ -586,19 +586,19 @@ public class cShopManager : MonoBehaviour {
         System.TimeSpan zero = new System.TimeSpan(1, 0, 0);  //한시간
         if (sleep == string.Empty)
         {
-            int sleepcount = 24 - today.Hour + 6;
+            int sleepcount = (today.Hour < 6 ? 0 : 24) - today.Hour + 6;
             today = today.AddHours(sleepcount);
             today = today.AddMinutes(-today.Minute);
             today = today.AddSeconds(-today.Second);
-            PlayerPrefs.SetString(keystring, today.ToString());
+            PlayerPrefs.SetString(keystring, today.ToString(CultureInfo.InvariantCulture));
             System.TimeSpan tommorow = today - System.DateTime.UtcNow.AddHours(9);
             zero = tommorow;
         }
         else
         {
-            System.DateTime now = System.Convert.ToDateTime(sleep);
-            string[] dateInfo = now.GetDateTimeFormats();
-            now = System.Convert.ToDateTime(dateInfo[6]);
+            System.DateTime now = System.Convert.ToDateTime(sleep, CultureInfo.InvariantCulture);
+            string[] dateInfo = now.GetDateTimeFormats('G', CultureInfo.InvariantCulture);
+            now = System.Convert.ToDateTime(dateInfo[0], CultureInfo.InvariantCulture);
             System.DateTime date = System.DateTime.UtcNow.AddHours(9);
             System.TimeSpan result = now - date;
             zero = result;
@@ -659,15 +659,15 @@ public class cShopManager : MonoBehaviour {
             today = today.AddHours(sleepcount);
             today = today.AddMinutes(-today.Minute);
             today = today.AddSeconds(-today.Second);
-            PlayerPrefs.SetString(keystring, today.ToString());
+            PlayerPrefs.SetString(keystring, today.ToString(CultureInfo.InvariantCulture));
             System.TimeSpan tommorow = today - System.DateTime.UtcNow.AddHours(9);
             _timeCount = tommorow;
         }
         else
         {
-            System.DateTime now = System.Convert.ToDateTime(sleep);
-            string[] dateInfo = now.GetDateTimeFormats();
-            now = System.Convert.ToDateTime(dateInfo[6]);
+            System.DateTime now = System.Convert.ToDateTime(sleep, CultureInfo.InvariantCulture);
+            string[] dateInfo = now.GetDateTimeFormats('G', CultureInfo.InvariantCulture);
+            now = System.Convert.ToDateTime(dateInfo[0], CultureInfo.InvariantCulture);
             System.DateTime date = System.DateTime.UtcNow.AddHours(9);
             System.TimeSpan result = now - date;
             _timeCount = result;

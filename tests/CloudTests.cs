@@ -38,7 +38,7 @@ public class CloudTests : Drive
             { "BattleDeckBuy4", "true" }, { "LifeKey", "2" },
         };
         foreach (KeyValuePair<string, string> p in saved) PlayerPrefs.SetString(p.Key, p.Value);
-        PlayerPrefs.SetString("JobPart2_Time", System.DateTime.Now.AddHours(1).ToString());
+        PlayerPrefs.SetString("JobPart2_Time", System.DateTime.Now.AddHours(1).ToString(System.Globalization.CultureInfo.InvariantCulture));
         PlayerPrefs.SetString("Part2JobRoom0", "1");
         PlayerPrefs.SetString("Part2JobRoom1", "4");
         PlayerPrefs.SetString("Intro", "true");
@@ -63,6 +63,18 @@ public class CloudTests : Drive
         Assert.Equal("4", Pref("Part2JobRoom1"));
         Assert.NotEqual("", Pref("JobPart2_Time"));
         Assert.Equal("", Pref("JobPart3_Time"));
+    }
+
+    [Fact]
+    public void A_cloud_load_with_nothing_saved_keeps_the_local_progress()
+    {
+        ToHub();
+        Do("tap cManagerMainScene._Button_Option");
+        Do("tap cPopupOption._Load");
+        Do("tap cPopupSaveLoad._Load");
+        Do("wait 1");
+        Assert.Equal(0, Engine.SceneIndex);
+        Assert.Equal("true", Pref("Intro"));
     }
 
     [Fact]

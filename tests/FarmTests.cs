@@ -1,5 +1,6 @@
 // The farm tab: buying plots, planting seeds, finishing early, harvesting and discarding.
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -31,7 +32,7 @@ public class FarmTests : Drive
         return Enumerable.Range(0, (int)_eMushRoomNUMBER.NULL).Sum(i => cCharacterInfoManager._GetInst()._GetMushRoomInfo(i)._GetGauge());
     }
 
-    static string Later(int seconds) { return DateTime.Now.AddSeconds(seconds).ToString(); }
+    static string Later(int seconds) { return DateTime.Now.AddSeconds(seconds).ToString(CultureInfo.InvariantCulture); }
 
     [Fact]
     public void Buying_a_plot_charges_its_currency_saves_it_and_opens_the_next_plot_of_its_chain()
@@ -70,7 +71,7 @@ public class FarmTests : Drive
         Do("click cKind#0");
         Assert.Equal("0", Pref("KindLowClass"));
         Assert.Equal("cFarmManager+cCulture1", Pref("FarmA_Compensation"));
-        Assert.InRange((Convert.ToDateTime(Pref("FarmA_Time")) - DateTime.Now).TotalSeconds, 3590, 3601);
+        Assert.InRange((Convert.ToDateTime(Pref("FarmA_Time"), CultureInfo.InvariantCulture) - DateTime.Now).TotalSeconds, 3590, 3601);
         Assert.Equal(cFarm._FarmState.Working, farm._listfarm[0]._state);
         Do("wait 2");
         Assert.StartsWith("59" + LanguageManager.GetInstance().GetWord("#Minute") + "5", farm._listfarm[0]._LabelTime.text);

@@ -1,5 +1,6 @@
 // The side-job tab: filling a job's rooms with mushroom cards, starting, stopping and collecting.
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -49,23 +50,30 @@ public class JobTests : Drive
     }
 
     [Fact]
-    public void Starting_saves_the_end_time_and_rooms_and_the_job_carries_on_after_a_restart()
+    public void Starting_saves_the_end_time_and_rooms_and_the_job_carries_on_after_a_restart_in_another_region()
     {
-        Open();
-        Fill(_eMushRoomNUMBER.Pipe);
-        Do("tap cJob#0._StartWork");
-        Assert.InRange((Convert.ToDateTime(Pref("JobPart1_Time")) - DateTime.Now).TotalSeconds, 21590, 21601);
-        Assert.Equal("1", Pref("Part1JobRoom0"));
-        Assert.Equal(_MushRoomBelong.JobWorking, Card(_eMushRoomNUMBER.Pipe)._belong);
+        CultureInfo region = CultureInfo.CurrentCulture;
+        try
+        {
+            Open();
+            CultureInfo.CurrentCulture = new CultureInfo("ko-KR");
+            Fill(_eMushRoomNUMBER.Pipe);
+            Do("tap cJob#0._StartWork");
+            Assert.InRange((Convert.ToDateTime(Pref("JobPart1_Time"), CultureInfo.InvariantCulture) - DateTime.Now).TotalSeconds, 21590, 21601);
+            Assert.Equal("1", Pref("Part1JobRoom0"));
+            Assert.Equal(_MushRoomBelong.JobWorking, Card(_eMushRoomNUMBER.Pipe)._belong);
 
-        Restart();
-        ToHub();
-        cJob job = cManagerMainScene._GetInst()._jobManager._listjob[0];
-        Assert.True(job._stopButton.activeSelf);
-        Assert.Equal(_eMushRoomNUMBER.Pipe, job._listRoom[0]._GetRoom()._number);
-        Assert.Equal(_MushRoomBelong.JobWorking, Card(_eMushRoomNUMBER.Pipe)._belong);
-        Assert.StartsWith("5" + LanguageManager.GetInstance().GetWord("#Hour") + "59", job._LabelTime.text);
-        Assert.Empty(Engine.Errors);
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            Restart();
+            ToHub();
+            cJob job = cManagerMainScene._GetInst()._jobManager._listjob[0];
+            Assert.True(job._stopButton.activeSelf);
+            Assert.Equal(_eMushRoomNUMBER.Pipe, job._listRoom[0]._GetRoom()._number);
+            Assert.Equal(_MushRoomBelong.JobWorking, Card(_eMushRoomNUMBER.Pipe)._belong);
+            Assert.StartsWith("5" + LanguageManager.GetInstance().GetWord("#Hour") + "59", job._LabelTime.text);
+            Assert.Empty(Engine.Errors);
+        }
+        finally { CultureInfo.CurrentCulture = region; }
     }
 
     [Fact]
@@ -96,7 +104,7 @@ public class JobTests : Drive
     [Fact]
     public void A_finished_job_shows_its_marker_and_collecting_pays_coins_force_and_a_seed()
     {
-        cManagerMainScene main = Open("JobPart1_Time", DateTime.Now.AddMinutes(-1).ToString(), "Part1JobRoom0", "1");
+        cManagerMainScene main = Open("JobPart1_Time", DateTime.Now.AddMinutes(-1).ToString(CultureInfo.InvariantCulture), "Part1JobRoom0", "1");
         cJob job = main._jobManager._listjob[0];
         Assert.True(job._ObjectCompletion.activeSelf);
         Assert.True(main._IsExclamation(_eScenePlace.Job));

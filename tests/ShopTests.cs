@@ -1,5 +1,6 @@
 // The shop tab: gold, seeds and life for coins or rubies, free rubies by video, purchases, daily deals
 // and the pick board.
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -195,6 +196,30 @@ public class ShopTests : Drive
         Do("key escape");
         Assert.Equal("PopupPick(Clone)", Top());
         Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void A_passed_reset_time_deals_an_opened_board_anew_also_on_a_japanese_device()
+    {
+        CultureInfo region = CultureInfo.CurrentCulture;
+        try
+        {
+            ToHub();
+            PlayerPrefs.SetString("NowTime", System.DateTime.UtcNow.AddHours(8).ToString(CultureInfo.InvariantCulture));
+            PlayerPrefs.SetString("PickCount", "0");
+            for (int i = 0; i < 12; i++) { PlayerPrefs.SetString("PickOpen" + i, "true"); PlayerPrefs.SetString("PickIndex" + i, i.ToString()); }
+            CultureInfo.CurrentCulture = new CultureInfo("ja-JP");
+            Restart();
+            ToHub();
+            Assert.Equal("3", Pref("PickCount"));
+            Do("tap cShopManager._CreatePopupPick");
+            Do("wait 0.1");
+            Assert.All(Enumerable.Range(0, 12), i => Assert.Equal("", Pref("PickOpen" + i)));
+            Assert.Contains(Enumerable.Range(0, 12), i => Pref("PickIndex" + i) != i.ToString());
+            Assert.InRange((System.Convert.ToDateTime(Pref("NowTime"), CultureInfo.InvariantCulture) - System.DateTime.UtcNow.AddHours(9)).TotalHours, 0, 24);
+            Assert.Empty(Engine.Errors);
+        }
+        finally { CultureInfo.CurrentCulture = region; }
     }
 
     [Fact]

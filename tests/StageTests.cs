@@ -118,7 +118,7 @@ public class StageTests : Drive
     public void A_lost_stage_shows_the_missed_rewards_and_a_video_continue_revives_it_once()
     {
         ToHub();
-        Play(3, 1);
+        Play(3, 16);
         Do("tap cMainGame._GameStart @StartButton");
         cGmaeFail fail = cGameUIManager._GetInst()._GameFailUI.GetComponent<cGmaeFail>();
         for (int i = 0; i < 600 && !cMainGame._GetInst()._Die; i++) Do("wait 0.1");
@@ -128,7 +128,7 @@ public class StageTests : Drive
         Assert.False(fail.gameObject.activeSelf);
         Do("wait 0.3");
         Assert.True(fail.gameObject.activeSelf);
-        Assert.StartsWith("[FFE300FF]710[", Label("LabelFailReward0"));
+        Assert.StartsWith("[FFE300FF]860[", Label("LabelFailReward0"));
         cWaveManager wave = cMainGame._GetInst()._waveManager;
         int index = wave._stageIndex;
 
@@ -142,7 +142,8 @@ public class StageTests : Drive
         Assert.True(cMainGame._GetInst()._Start && wave.gameObject.activeSelf);
 
         for (int i = 0; i < 60 && !fail.gameObject.activeSelf; i++) Do("wait 1");
-        Assert.StartsWith("[FFE300FF]710[", Label("LabelFailReward0"));
+        Assert.StartsWith("[FFE300FF]860[", Label("LabelFailReward0"));
+        Assert.Single(Engine.ComponentsOf(fail._listclearObj[1]._icon.gameObject).OfType<UI2DSprite>());
         Assert.False(fail._Spritecontinue.GetComponent<UIButton>().enabled);
         Do("click UIButton#0");
         Assert.True(fail.gameObject.activeSelf);
@@ -150,7 +151,7 @@ public class StageTests : Drive
         Do("tap cGameUIManager._HomeButton");
         Do("wait 4");
         Assert.Equal(2, Engine.SceneIndex);
-        Assert.Equal("", Pref("3_1"));
+        Assert.Equal("", Pref("3_16"));
         Assert.Empty(Engine.Errors);
     }
 

@@ -57,7 +57,7 @@ namespace UnityEngine
 				Console.Error.WriteLine(message);
 		}
 
-		public static void DrawLine(Vector3 start, Vector3 end)
+		public static void DrawLine(Vector3 start, Vector3 end, Color color)
 		{
 		}
 	}
