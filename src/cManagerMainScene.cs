@@ -231,8 +231,7 @@ public class cManagerMainScene : MonoBehaviour {
 
 	void OnFinished()
 	{
-		// The tab whose pop has finished, which need not be the current place's.
-		TweenScale.Begin(UITweener.current.gameObject, 0.1f, new Vector2(1f, 1f));
+		TweenScale.Begin(_BottomButtonList[(int)_ePlace]._onObj, 0.1f, new Vector2(1f, 1f));
 	}
 
 	public void AddOnClickEvent(MonoBehaviour target, UIButton btn, string method)

@@ -49,8 +49,8 @@ public class cPick : MonoBehaviour {
 				_labelValue.text = string.Format("{0}{1}{2}{3}{4}", "[FFE300FF]", _db._GetInformation()._GetRudy(ref _spriteicon).ToString(), "[FFFFFFFF]", " ", LanguageManager.GetInstance().GetWord("#Ruby"));
 				break;
 			case "Force":
-				// Stone icons are shown at half size; _GetForce below sets that scale again on each
-				// call, so the division does not build up.
+				// Stone icons are shown at half size. The scale is divided again on each call, so
+				// repeated calls keep shrinking it.
 				_spriteicon.transform.localScale /= 2;
 				_labelValue.text = string.Format("{0}{1}{2}{3}{4}", "[FFE300FF]", _db._GetInformation()._GetForce(ref _spriteicon).ToString(), "[FFFFFFFF]", " ", LanguageManager.GetInstance().GetWord("#EnhancedStone"));
 				break;

@@ -23,18 +23,15 @@ public class cPopupAchievement : MonoBehaviour
                     Destroy(cManagerMainScene._GetInst()._listExclamation[i]._GetObj());
                     cManagerMainScene._GetInst()._listExclamation[i] = null;
                     cManagerMainScene._GetInst()._listExclamation.RemoveAt(i);
-                    // Steps back so the entry that shifted into slot i is checked next.
-                    i--;
-                    continue;
                 }
-                // A Home marker at slot i goes too, and the loop steps back the same way.
+                // The removal above can shorten the list, so i may now be past its end; this check
+                // keeps the Home lookup in range.
                 if (i < cManagerMainScene._GetInst()._listExclamation.Count)
                     if (cManagerMainScene._GetInst()._listExclamation[i]._place == _eScenePlace.Home)
                     {
                         Destroy(cManagerMainScene._GetInst()._listExclamation[i]._GetObj());
                         cManagerMainScene._GetInst()._listExclamation[i] = null;
                         cManagerMainScene._GetInst()._listExclamation.RemoveAt(i);
-                        i--;
                     }
             }
         }

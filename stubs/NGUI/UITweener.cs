@@ -6,9 +6,6 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-	// The tween whose onFinished is running.
-	public static UITweener current;
-
 	public float duration = 1f;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 
@@ -30,9 +27,7 @@ public abstract class UITweener : MonoBehaviour
 		enabled = false;
 		mTemp = onFinished;
 		onFinished = new List<EventDelegate>();
-		current = this;
 		EventDelegate.Execute(mTemp);
-		current = null;
 		foreach (EventDelegate d in mTemp)
 			EventDelegate.Add(onFinished, d);
 		mTemp = null;
