@@ -208,10 +208,8 @@ public class cBallGame : MonoBehaviour
             {
                 _time = 0.0f;
 
-                int pipeindex = 0;
                 int randomindex = Random.Range(0, 6);
-                int rrr = _count;
-                pipeindex = rrr * 6 + randomindex;
+                int pipeindex = _count * 6 + randomindex;
 
                 // An occupied cell does not consume a placement; the timer is pushed past the
                 // threshold so the next frame retries with a new column.
@@ -219,7 +217,7 @@ public class cBallGame : MonoBehaviour
                 {
                     Quaternion rotate = Quaternion.Euler(0.0f, 0.0f, Random.Range(0, 360));
 
-                    GameObject obj = Instantiate(_block[Random.Range(0, 2)], _mapManager._mapList[pipeindex].transform) as GameObject;
+                    GameObject obj = Instantiate(_block[Random.Range(0, 2)], _mapManager._mapList[pipeindex].transform);
                     obj.transform.localRotation = rotate;
                     obj.transform.localPosition = Vector2.zero;
                     _mapManager._mapList[pipeindex]._object = obj;
@@ -387,16 +385,14 @@ public class cBallGame : MonoBehaviour
             {
                 _time = 0.0f;
 
-                int pipeindex = 0;
                 int randomindex = Random.Range(0, 6);
-                int rrr = _count;
-                pipeindex = rrr * 6 + randomindex;
+                int pipeindex = _count * 6 + randomindex;
 
                 if (_mapManager._mapList[pipeindex]._object == null)
                 {
                     Quaternion rotate = Quaternion.Euler(0.0f, 0.0f, Random.Range(0, 360));
 
-                    GameObject obj = Instantiate(_block[Random.Range(0, 2)], _mapManager._mapList[pipeindex].transform) as GameObject;
+                    GameObject obj = Instantiate(_block[Random.Range(0, 2)], _mapManager._mapList[pipeindex].transform);
                     obj.transform.localRotation = rotate;
                     obj.transform.localPosition = Vector2.zero;
                     _mapManager._mapList[pipeindex]._object = obj;
