@@ -60,10 +60,10 @@ public class cBallGame : MonoBehaviour
     /// </summary>
     private int _count;
     /// <summary>
-    /// Used as the pool size for boom and warning effects and as the star count in _asd; set to 3
-    /// in Start.
+    /// Used as the pool size for boom and warning effects and as the star count in _I_FallingStar;
+    /// set to 3 in Start.
     /// </summary>
-    private int _random;
+    private int _starCount;
 
     //타이머
     private System.TimeSpan _ts = new System.TimeSpan(0, 3, 0);
@@ -173,12 +173,12 @@ public class cBallGame : MonoBehaviour
     void Start()
     {
         _ui._animatorStart.SetTrigger("_Start");
-        // Three effect pairs are pooled, one per star launched by _asd, which indexes them by the
-        // same counter.
-        _random = 3;
-        _effectBoom = new GameObject[_random];
-        _effectWarning = new GameObject[_random];
-        for (int i = 0; i < _random; ++i)
+        // Three effect pairs are pooled, one per star launched by _I_FallingStar, which indexes them
+        // by the same counter.
+        _starCount = 3;
+        _effectBoom = new GameObject[_starCount];
+        _effectWarning = new GameObject[_starCount];
+        for (int i = 0; i < _starCount; ++i)
         {
             _effectBoom[i] = Instantiate(Resources.Load("MiniGame/Ball/Effect_FallingStarBoom")) as GameObject;
             _effectBoom[i].SetActive(false);
@@ -209,18 +209,18 @@ public class cBallGame : MonoBehaviour
                 _time = 0.0f;
 
                 int randomindex = Random.Range(0, 6);
-                int pipeindex = _count * 6 + randomindex;
+                int cellindex = _count * 6 + randomindex;
 
                 // An occupied cell does not consume a placement; the timer is pushed past the
                 // threshold so the next frame retries with a new column.
-                if (_mapManager._mapList[pipeindex]._object == null)
+                if (_mapManager._mapList[cellindex]._object == null)
                 {
                     Quaternion rotate = Quaternion.Euler(0.0f, 0.0f, Random.Range(0, 360));
 
-                    GameObject obj = Instantiate(_block[Random.Range(0, 2)], _mapManager._mapList[pipeindex].transform);
+                    GameObject obj = Instantiate(_block[Random.Range(0, 2)], _mapManager._mapList[cellindex].transform);
                     obj.transform.localRotation = rotate;
                     obj.transform.localPosition = Vector2.zero;
-                    _mapManager._mapList[pipeindex]._object = obj;
+                    _mapManager._mapList[cellindex]._object = obj;
                     _count++;
                     _randomtime = Random.Range(15.0f, 21.0f);
                 }
@@ -244,11 +244,11 @@ public class cBallGame : MonoBehaviour
     /// Launches one star per pooled effect, mirroring half of them to the other side; stars are 45
     /// seconds apart, so in a 3-minute round all three launch at 0, 45 and 90 seconds.
     /// </summary>
-    public IEnumerator _asd()
+    public IEnumerator _I_FallingStar()
     {
         int flog = 0;
 
-        for (int i = 0; i < _random; ++i)
+        for (int i = 0; i < _starCount; ++i)
         {
             // Reset each pass because a previous pass may have mirrored x.
             _wall = new Vector2(-4.5f, -2.5f);
@@ -333,7 +333,7 @@ public class cBallGame : MonoBehaviour
 
     public void _StartGame()
     {
-        StartCoroutine(_asd());
+        StartCoroutine(_I_FallingStar());
         StartCoroutine(_I_Time());
     }
 
@@ -386,16 +386,16 @@ public class cBallGame : MonoBehaviour
                 _time = 0.0f;
 
                 int randomindex = Random.Range(0, 6);
-                int pipeindex = _count * 6 + randomindex;
+                int cellindex = _count * 6 + randomindex;
 
-                if (_mapManager._mapList[pipeindex]._object == null)
+                if (_mapManager._mapList[cellindex]._object == null)
                 {
                     Quaternion rotate = Quaternion.Euler(0.0f, 0.0f, Random.Range(0, 360));
 
-                    GameObject obj = Instantiate(_block[Random.Range(0, 2)], _mapManager._mapList[pipeindex].transform);
+                    GameObject obj = Instantiate(_block[Random.Range(0, 2)], _mapManager._mapList[cellindex].transform);
                     obj.transform.localRotation = rotate;
                     obj.transform.localPosition = Vector2.zero;
-                    _mapManager._mapList[pipeindex]._object = obj;
+                    _mapManager._mapList[cellindex]._object = obj;
                     _count++;
                     _randomtime = Random.Range(15.0f, 21.0f);
                 }
