@@ -148,9 +148,7 @@ public class cDefenceGame : MonoBehaviour
 
     private IEnumerator _GameStart()
     {
-        float randomTime = 0.0f;
-
-        randomTime = Random.Range(0, 5);
+        float randomTime = Random.Range(0, 5);
 
         // Replaces the prefab reference with the live ball, so calling _Start twice would clone
         // the live ball.

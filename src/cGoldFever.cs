@@ -58,9 +58,7 @@ public class cGoldFever : MonoBehaviour
 
     private IEnumerator _GameStart()
     {
-        float randomTime = 0.0f;
-
-        randomTime = Random.Range(0, 5);
+        float randomTime = Random.Range(0, 5);
         int random = 0;
 
         // Every 2 seconds while the main game runs, each empty pipe gets gold, except that the
