@@ -279,7 +279,7 @@ public class cDefenceGame : MonoBehaviour
     private eBarteriaNUMBER _RandomAir()
     {
         // Upper bound is exclusive, so only air_1..air_3 are returned.
-        switch (Random.Range(0, 3 + 0))
+        switch (Random.Range(0, 3))
         {
             case 0:
                 return eBarteriaNUMBER.air_1;
