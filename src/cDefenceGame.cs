@@ -308,7 +308,7 @@ public class cDefenceGame : MonoBehaviour
 
     public void _HomeButton()
     {
-        SceneManager.LoadScene(1);
+        SceneManager.LoadScene((int)_eGameRule.Loding);
     }
 
     /// <summary>

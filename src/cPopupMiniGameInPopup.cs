@@ -57,7 +57,7 @@ public class cPopupMiniGameInPopup : MonoBehaviour
         // objects destroyed by the load.
         cPopupAndBackKey._GetInst()._stackObject.Clear();
         cRoot._GetInst()._loadScene = _eGameRule.BallGame;
-        SceneManager.LoadScene(1);
+        SceneManager.LoadScene((int)_eGameRule.Loding);
     }
 
     public void _EnterDefenceGame()
@@ -73,6 +73,6 @@ public class cPopupMiniGameInPopup : MonoBehaviour
         cRoot._GetInst()._listAch[5]._AddCount();
         cPopupAndBackKey._GetInst()._stackObject.Clear();
         cRoot._GetInst()._loadScene = _eGameRule.Defence;
-        SceneManager.LoadScene(1);
+        SceneManager.LoadScene((int)_eGameRule.Loding);
     }
 }

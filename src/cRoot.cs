@@ -623,7 +623,7 @@ public class cRoot : MonoBehaviour
                     // _loadScene is set before the load. cRoot survives scene loads, so the value
                     // is still there afterwards.
                     cRoot._GetInst()._loadScene = _eGameRule.BallGame;
-                    UnityEngine.SceneManagement.SceneManager.LoadScene(1);
+                    UnityEngine.SceneManagement.SceneManager.LoadScene((int)_eGameRule.Loding);
                 }
                 else
                 {
@@ -648,7 +648,7 @@ public class cRoot : MonoBehaviour
                 {
                     // Same pattern as the ball game: set the rule first, then load scene 1.
                     cRoot._GetInst()._loadScene = _eGameRule.Defence;
-                    UnityEngine.SceneManagement.SceneManager.LoadScene(1);
+                    UnityEngine.SceneManagement.SceneManager.LoadScene((int)_eGameRule.Loding);
                 }
                 else
                 {
