@@ -197,7 +197,7 @@ public class cInstituteManager : MonoBehaviour {
         {
             DestroyObject(_createpos.GetChild(0).gameObject);
         }
-        GameObject createBarteria = Instantiate(institute._objectBarteria, _createpos) as GameObject;
+        GameObject createBarteria = Instantiate(institute._objectBarteria, _createpos);
 
         _name.text = _infolist[(int)institute._number]._name;
         _Labelexplanation.text = _infolist[(int)institute._number]._explanation;

@@ -16,7 +16,7 @@ public class cPopupJobCardDeck : MonoBehaviour
         {
             if (!cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)cards[i]._number)._Open())
                 continue;
-            GameObject obj = Instantiate(cards[i].gameObject, _grid) as GameObject;
+            GameObject obj = Instantiate(cards[i].gameObject, _grid);
             obj.GetComponent<cMushRoom>()._isJobDeck = true;
             cJobDeck deck = obj.AddComponent<cJobDeck>();
             deck._SettingCard();

@@ -29,7 +29,7 @@ public class cShopDailyRoom : MonoBehaviour {
 		}
 	}
 	void _PopupCreateBuy(){
-		GameObject obj = GameObject.Instantiate(cManagerMainScene._GetInst()._shopManager._popupDailyBuy,cManagerMainScene._GetInst()._shopManager.transform) as GameObject;
+		GameObject obj = GameObject.Instantiate(cManagerMainScene._GetInst()._shopManager._popupDailyBuy,cManagerMainScene._GetInst()._shopManager.transform);
 		// ----- 팝업 스택 ----------
 		cPopupAndBackKey._GetInst()._stackObject.Push(obj);
 		// ------------------------
@@ -73,7 +73,7 @@ public class cShopDailyRoom : MonoBehaviour {
 		}
 
 		// --- 데이터 매니저에서 넘버를 알아오고 그 번호에 해당하는 오브젝트 생성한다. ----
-		_cardobject = GameObject.Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[_number].gameObject,this.transform) as GameObject;
+		_cardobject = GameObject.Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[_number].gameObject,this.transform);
 		cMushRoom num = _cardobject.GetComponent<cMushRoom>();
 		//------- 초기화 
 		num._Init();
@@ -117,7 +117,7 @@ public class cShopDailyRoom : MonoBehaviour {
 			Destroy(_cardobject);
 		}
 		// --- 데이터 매니저에서 넘버를 알아오고 그 번호에 해당하는 오브젝트 생성한다. ----
-		_cardobject = GameObject.Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[_number].gameObject,this.transform) as GameObject;
+		_cardobject = GameObject.Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[_number].gameObject,this.transform);
 		// Kept inactive while it is set up and switched on at the end, unlike _Initialization,
 		// which activates it before naming.
 		_cardobject.SetActive(false);
