@@ -74,21 +74,21 @@ public class cShopDailyRoom : MonoBehaviour {
 
 		// --- 데이터 매니저에서 넘버를 알아오고 그 번호에 해당하는 오브젝트 생성한다. ----
 		_cardobject = GameObject.Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[_number].gameObject,this.transform);
-		cMushRoom num = _cardobject.GetComponent<cMushRoom>();
+		cMushRoom card = _cardobject.GetComponent<cMushRoom>();
 		//------- 초기화 
-		num._Init();
+		card._Init();
 		// ------ 사진도 없애고 체크도 없앤다 ----
-		num._SpriteGauge.transform.parent.gameObject.SetActive(false);
-		num._ObjectArrow.SetActive(false);
+		card._SpriteGauge.transform.parent.gameObject.SetActive(false);
+		card._ObjectArrow.SetActive(false);
 		//------------------------------------------
-		num._LabelLevel.text = string.Format("{0}{1}","+",_GetCardAmount(num._class).ToString());
+		card._LabelLevel.text = string.Format("{0}{1}","+",_GetCardAmount(card._class).ToString());
 		// 터치 불가 모드로 바꾼다.====
 		_cardobject.GetComponent<BoxCollider2D>().enabled = false;
 		_cardobject.transform.localPosition = Vector2.zero;
 		_cardobject.transform.localScale = new Vector2(0.75f,0.75f);
 		_cardobject.SetActive(true);
 		// 이름을 세팅한다.
-		_labelTitleName.text = NameSetting(num._number);
+		_labelTitleName.text = NameSetting(card._number);
 		// ------ 번호 가져와서 카드 설정 ------
 		if(buyst == string.Empty){
 			// 데이터가 없으면 안샀다는 거고 카드 생성 처리만 했다.
@@ -121,20 +121,20 @@ public class cShopDailyRoom : MonoBehaviour {
 		// Kept inactive while it is set up and switched on at the end, unlike _Initialization,
 		// which activates it before naming.
 		_cardobject.SetActive(false);
-		cMushRoom num = _cardobject.GetComponent<cMushRoom>();
+		cMushRoom card = _cardobject.GetComponent<cMushRoom>();
 		//------- 초기화 
-		num._Init();
+		card._Init();
 		// ------ 사진도 없애고 체크도 없앤다 ----
-		num._SpriteGauge.transform.parent.gameObject.SetActive(false);
-		num._ObjectArrow.SetActive(false);
+		card._SpriteGauge.transform.parent.gameObject.SetActive(false);
+		card._ObjectArrow.SetActive(false);
 		//------------------------------------------
-		num._LabelLevel.text = string.Format("{0}{1}","+",_GetCardAmount(num._class).ToString());
+		card._LabelLevel.text = string.Format("{0}{1}","+",_GetCardAmount(card._class).ToString());
 		// 터치 불가 모드로 바꾼다.====
 		_cardobject.GetComponent<BoxCollider2D>().enabled = false;
 		_cardobject.transform.localPosition = Vector2.zero;
 		_cardobject.transform.localScale = new Vector2(0.75f,0.75f);
 		// 이름을 세팅한다.
-		_labelTitleName.text = NameSetting(num._number);
+		_labelTitleName.text = NameSetting(card._number);
 		_cardobject.SetActive(true);
 	}
 	/// <summary>
