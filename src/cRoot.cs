@@ -133,27 +133,26 @@ public class cRoot : MonoBehaviour
 
     private void Start()
     {
-        string Mixer = string.Empty;
-        Mixer = string.Format("{0}", _eDateKey.BGMKey);
-        string _BgmMixerKey = PlayerPrefs.GetString(Mixer);
+        string key = string.Format("{0}", _eDateKey.BGMKey);
+        string _getBgm = PlayerPrefs.GetString(key);
         // Any non-empty stored value mutes the group. -80 dB is the lowest level an AudioMixer
         // accepts. "BGMVolume" and "EffectVolume" must be exposed parameters of _mixer.
-        if (_BgmMixerKey != string.Empty)
+        if (_getBgm != string.Empty)
         {
             _mixer.SetFloat("BGMVolume", -80f);
         }
-        else if (Mixer == string.Empty)
+        else if (key == string.Empty)
         {
 
         }
 
-        Mixer = string.Format("{0}", _eDateKey.EffectKey);
-        string _EffectMixerKey = PlayerPrefs.GetString(Mixer);
-        if (_EffectMixerKey != string.Empty)
+        key = string.Format("{0}", _eDateKey.EffectKey);
+        string _getEffect = PlayerPrefs.GetString(key);
+        if (_getEffect != string.Empty)
         {
             _mixer.SetFloat("EffectVolume", -80f);
         }
-        else if (Mixer == string.Empty)
+        else if (key == string.Empty)
         {
 
         }
