@@ -63,10 +63,10 @@ public class cRoot : MonoBehaviour
         DontDestroyOnLoad(this.gameObject);
         Application.targetFrameRate = 60;
 
-        string eachClickInit = PlayerPrefs.GetString("First");
+        string first = PlayerPrefs.GetString("First");
         string getLifeKey = string.Format("{0}",_eDateKey.LifeKey.ToString());
-        string getGageKey = string.Format("{0}", "1_1");
-        string getStageOpenKey = string.Format("{0}{1}", _eDateKey.GaugeKey, _eMushRoomNUMBER.Head.ToString());
+        string getStageKey = string.Format("{0}", "1_1");
+        string getGaugeKey = string.Format("{0}{1}", _eDateKey.GaugeKey, _eMushRoomNUMBER.Head.ToString());
         string getBattleFrameKey = string.Format("{0}{1}", "BattleDeck_", "0");
         string getNoticeKey = string.Format("{0}",_eDateKey.NormalKey.ToString());
         string getBarEnableKey = string.Format("{0}", _eDateKey.BarUseKey.ToString());
@@ -78,14 +78,14 @@ public class cRoot : MonoBehaviour
 
         // PlayerPrefs.GetString returns an empty string for a missing key, so an empty "First"
         // means first launch. "First" is written last, after all the seed values.
-        if (eachClickInit == string.Empty)
+        if (first == string.Empty)
         {
             //라이프 셋팅
             PlayerPrefs.SetString(getLifeKey, "0");
             //스테이지오픈 셋팅
-            PlayerPrefs.SetString(getGageKey, _eDateKey.StageOpen.ToString());
+            PlayerPrefs.SetString(getStageKey, _eDateKey.StageOpen.ToString());
             //마리오든 머시룸 셋팅 (인벤토리에 한 마리 오픈)
-            PlayerPrefs.SetString(getStageOpenKey, "0");
+            PlayerPrefs.SetString(getGaugeKey, "0");
             //전투부대 셋팅
             PlayerPrefs.SetString(getBattleFrameKey, 0.ToString());
             //일반적인 공지 셋팅
@@ -101,31 +101,31 @@ public class cRoot : MonoBehaviour
             PlayerPrefs.SetString("First", "true");
         }
 
-        string _getKindGoldKey = PlayerPrefs.GetString(getGoldKey);
-        string _getKindRubyKey = PlayerPrefs.GetString(getRubyKey);
-        string _getKindForceKey = PlayerPrefs.GetString(getForceKey);
-        string _getKindCouponKey = PlayerPrefs.GetString(getCouponKey);
+        string _getGold = PlayerPrefs.GetString(getGoldKey);
+        string _getRuby = PlayerPrefs.GetString(getRubyKey);
+        string _getForce = PlayerPrefs.GetString(getForceKey);
+        string _getCoupon = PlayerPrefs.GetString(getCouponKey);
 
         // Balances are stored as strings. Each is parsed only when present, and a non-numeric
         // stored value makes Parse throw.
-        if (_getKindGoldKey != string.Empty)
+        if (_getGold != string.Empty)
         {
-            _totalCoin = float.Parse(_getKindGoldKey);
+            _totalCoin = float.Parse(_getGold);
         }
 
-        if (_getKindRubyKey != string.Empty)
+        if (_getRuby != string.Empty)
         {
-            _totalRuby = int.Parse(_getKindRubyKey);
+            _totalRuby = int.Parse(_getRuby);
         }
 
-        if (_getKindForceKey != string.Empty)
+        if (_getForce != string.Empty)
         {
-            _totalForce = int.Parse(_getKindForceKey);
+            _totalForce = int.Parse(_getForce);
         }
 
-        if (_getKindCouponKey != string.Empty)
+        if (_getCoupon != string.Empty)
         {
-            _totalCoupon = int.Parse(_getKindCouponKey);
+            _totalCoupon = int.Parse(_getCoupon);
         }
         // The order here fixes the indices used by _GetNotice: 0 bacteria, 1 mushroom, 2 job.
         _ListAddNotice();
