@@ -213,17 +213,17 @@ public class cRoot : MonoBehaviour
     public void _SetCoupon(int coupon)
     {
         string key = string.Format("{0}", _eDateKey.CouponKey);
-        string _getFarmCoupon = PlayerPrefs.GetString(key);
+        string _getCoupon = PlayerPrefs.GetString(key);
 
-        if (_getFarmCoupon != string.Empty)
+        if (_getCoupon != string.Empty)
         {
-            int farm = int.Parse(_getFarmCoupon);
-            farm += coupon;
-            PlayerPrefs.SetString(key, farm.ToString());
+            int total = int.Parse(_getCoupon);
+            total += coupon;
+            PlayerPrefs.SetString(key, total.ToString());
 
-            _totalCoupon = farm;
+            _totalCoupon = total;
         }
-        else if (_getFarmCoupon == string.Empty || _getFarmCoupon == "0")
+        else if (_getCoupon == string.Empty || _getCoupon == "0")
         {
             PlayerPrefs.SetString(key, coupon.ToString());
             _totalCoupon = coupon;
