@@ -696,15 +696,15 @@ public class cRoot : MonoBehaviour
             // Once every tier is claimed, further calls do nothing.
             if (_Level >= _listGift.Length) return;
 
-            string _count = string.Format("{0}{1}", _number, "Count");
-            PlayerPrefs.SetString(_count, _Count.ToString());
+            string _countKey = string.Format("{0}{1}", _number, "Count");
+            PlayerPrefs.SetString(_countKey, _Count.ToString());
 
             // For Ach_j each claim uses up one count, saved as in memory. Other achievements keep a
             // cumulative count.
             if(_number==_eDateKey.Ach_j)
             {
                 _Count--;
-                PlayerPrefs.SetString(_count, _Count.ToString());
+                PlayerPrefs.SetString(_countKey, _Count.ToString());
             }
 
             if (_Level==2)
@@ -724,20 +724,20 @@ public class cRoot : MonoBehaviour
             cRoot._GetInst()._SetRuby(_listGift[_Level]._GiftCount);
 
 
-            string _level = string.Format("{0}{1}", _number, "Level");
+            string _levelKey = string.Format("{0}{1}", _number, "Level");
           
             // The level is advanced after the reward, so the next call claims the following tier.
             _Level++;
-            PlayerPrefs.SetString(_level, _Level.ToString());
+            PlayerPrefs.SetString(_levelKey, _Level.ToString());
         }
 
         void _DBInitLevel()
         {
-            string _level = string.Format("{0}{1}", _number, "Level");
-            string _DBLevel = PlayerPrefs.GetString(_level);
+            string _levelKey = string.Format("{0}{1}", _number, "Level");
+            string _DBLevel = PlayerPrefs.GetString(_levelKey);
             if (_DBLevel == string.Empty)
             {
-                PlayerPrefs.SetString(_level, "0");
+                PlayerPrefs.SetString(_levelKey, "0");
                 _Level = 0;
             }
             else
@@ -748,11 +748,11 @@ public class cRoot : MonoBehaviour
 
         void _DBInitCount()
         {
-            string _count = string.Format("{0}{1}", _number, "Count");
-            string _DBCount = PlayerPrefs.GetString(_count);
+            string _countKey = string.Format("{0}{1}", _number, "Count");
+            string _DBCount = PlayerPrefs.GetString(_countKey);
             if (_DBCount == string.Empty)
             {
-                PlayerPrefs.SetString(_count, "0");
+                PlayerPrefs.SetString(_countKey, "0");
                 _Count = 0;
             }
             else
@@ -774,8 +774,8 @@ public class cRoot : MonoBehaviour
                 return;
 
             _Count++;
-            string _count = string.Format("{0}{1}", _number, "Count");
-            PlayerPrefs.SetString(_count, _Count.ToString());
+            string _countKey = string.Format("{0}{1}", _number, "Count");
+            PlayerPrefs.SetString(_countKey, _Count.ToString());
             _Exclamation();
         }
 
