@@ -801,10 +801,9 @@ public class cRoot : MonoBehaviour
                 _exclamation._GetObj().transform.parent = cManagerMainScene._GetInst()._objAchievement.transform;
                 _exclamation._GetObj().transform.localScale = new Vector3(50, 50, 1);
 
-                Vector3 _local = Vector2.zero;
                 // The offset is a third of the sprite size, mirrored left. A 90×60 sprite gives
                 // (-30, 20).
-                _local = cManagerMainScene._GetInst()._objAchievement.GetComponent<UI2DSprite>().localSize / 9 * 3;
+                Vector3 _local = cManagerMainScene._GetInst()._objAchievement.GetComponent<UI2DSprite>().localSize / 9 * 3;
                 _local.x *= -1;
                 _exclamation._GetObj().transform.localPosition = _local;
      
@@ -816,8 +815,7 @@ public class cRoot : MonoBehaviour
                 // screen.
                 _exclamation2._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[3].transform;
                 _exclamation2._GetObj().transform.localScale = new Vector3(50, 50, 1);
-                Vector3 _local2 = Vector2.zero;
-                _local2 = cManagerMainScene._GetInst()._BottomButtonList[3]._onObj.GetComponent<UISprite>().localSize / 9 * 3;
+                Vector3 _local2 = cManagerMainScene._GetInst()._BottomButtonList[3]._onObj.GetComponent<UISprite>().localSize / 9 * 3;
                 _local2.x *= -1;
                 _exclamation2._GetObj().transform.localPosition = _local2;
                 cManagerMainScene._GetInst()._AddExclamation(_exclamation2);
@@ -962,10 +960,9 @@ public class cRoot : MonoBehaviour
 
                     _exclamation.transform.parent = cManagerMainScene._GetInst()._barteriamanager._barterias.GetChild(cManagerMainScene._GetInst()._barteriamanager._infolist[value]._childindex).transform;
 
-                    Vector3 _local = Vector2.zero;
                     // This is a ninth of the sprite size, scaled by (-3, 2). A 90×90 sprite gives
                     // (-30, 20).
-                    _local = cManagerMainScene._GetInst()._barteriamanager._barterias.GetChild(cManagerMainScene._GetInst()._barteriamanager._infolist[value]._childindex).transform.GetChild(0).GetComponent<UI2DSprite>().localSize / 9;
+                    Vector3 _local = cManagerMainScene._GetInst()._barteriamanager._barterias.GetChild(cManagerMainScene._GetInst()._barteriamanager._infolist[value]._childindex).transform.GetChild(0).GetComponent<UI2DSprite>().localSize / 9;
                     _local.x *= -3;
                     _local.y *= 2;
                     _exclamation.transform.localPosition = _local;
@@ -979,8 +976,7 @@ public class cRoot : MonoBehaviour
                     GameObject _exclamation = Instantiate(Resources.Load("Exclamation_mark_effect/Exclamation_mark_effect_Obj_1")) as GameObject;
                     _exclamation.transform.parent = cManagerMainScene._GetInst()._BottomButtonList[0].transform;
                     _exclamation.transform.localScale = new Vector3(1, 1, 1);
-                    Vector3 _local = Vector2.zero;
-                    _local = (cManagerMainScene._GetInst()._BottomButtonList[0]._offObj.GetComponent<UISprite>().localSize / 9);
+                    Vector3 _local = (cManagerMainScene._GetInst()._BottomButtonList[0]._offObj.GetComponent<UISprite>().localSize / 9);
                     _local.x *= -3;
                     _local.y *= 5;
                     _exclamation.transform.localPosition = _local;
@@ -1031,8 +1027,7 @@ public class cRoot : MonoBehaviour
                     _exclamation.transform.GetChild(0).GetComponent<SpriteRenderer>().sortingOrder = 13;
                     _exclamation.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 13;
 
-                    Vector3 _local = Vector2.zero;
-                    _local = cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[value].transform.GetChild(0).GetComponent<UISprite>().localSize / 9;
+                    Vector3 _local = cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[value].transform.GetChild(0).GetComponent<UISprite>().localSize / 9;
                     _local.x *= -3;
                     _local.y *= 5;
                     _exclamation.transform.localPosition = _local;
@@ -1046,8 +1041,7 @@ public class cRoot : MonoBehaviour
                     // The bottom-button marker for mushrooms sits on bottom button 2.
                     _exclamation.transform.parent = cManagerMainScene._GetInst()._BottomButtonList[2].transform;
                     _exclamation.transform.localScale = new Vector3(1, 1, 1);
-                    Vector3 _local = Vector2.zero;
-                    _local = cManagerMainScene._GetInst()._BottomButtonList[2]._offObj.GetComponent<UISprite>().localSize / 9;
+                    Vector3 _local = cManagerMainScene._GetInst()._BottomButtonList[2]._offObj.GetComponent<UISprite>().localSize / 9;
                     _local.x *= -3;
                     _local.y *= 5;
                     _exclamation.transform.localPosition = _local;
@@ -1069,8 +1063,7 @@ public class cRoot : MonoBehaviour
                 _exclamation.transform.parent = cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[_number].transform;
                 _exclamation.transform.GetChild(0).GetComponent<SpriteRenderer>().sortingOrder = 13;
 
-                Vector3 _local = Vector2.zero;
-                _local = cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[_number].transform.GetChild(0).GetComponent<UISprite>().localSize / 9;
+                Vector3 _local = cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[_number].transform.GetChild(0).GetComponent<UISprite>().localSize / 9;
                 _local.x *= -3;
                 _local.y *= 5;
                 _exclamation.transform.localPosition = _local;
@@ -1085,8 +1078,7 @@ public class cRoot : MonoBehaviour
                     GameObject exclamation = Instantiate(Resources.Load("Exclamation_mark_effect/Exclamation_mark_effect_Obj_1")) as GameObject;
                     exclamation.transform.parent = cManagerMainScene._GetInst()._BottomButtonList[2].transform;
                     exclamation.transform.localScale = new Vector3(1, 1, 1);
-                    Vector3 local = Vector2.zero;
-                    local = cManagerMainScene._GetInst()._BottomButtonList[2]._offObj.GetComponent<UISprite>().localSize / 9;
+                    Vector3 local = cManagerMainScene._GetInst()._BottomButtonList[2]._offObj.GetComponent<UISprite>().localSize / 9;
                     local.x *= -3;
                     local.y *= 5;
                     exclamation.transform.localPosition = local;
@@ -1130,8 +1122,7 @@ public class cRoot : MonoBehaviour
                     GameObject _exclamation = Instantiate(Resources.Load("Exclamation_mark_effect/Exclamation_mark_effect_Obj_1")) as GameObject;
                     _exclamation.transform.parent = cManagerMainScene._GetInst()._BottomButtonList[5].transform;
                     _exclamation.transform.localScale = new Vector3(1, 1, 1);
-                    Vector3 _local = Vector2.zero;
-                    _local = cManagerMainScene._GetInst()._BottomButtonList[5]._offObj.GetComponent<UISprite>().localSize / 9;
+                    Vector3 _local = cManagerMainScene._GetInst()._BottomButtonList[5]._offObj.GetComponent<UISprite>().localSize / 9;
                     _local.x *= -3;
                     _local.y *= 5;
                     _exclamation.transform.localPosition = _local;
