@@ -813,9 +813,9 @@ public class cRoot : MonoBehaviour
                 _exclamation2._place = _eScenePlace.Home;
                 // A second marker goes on bottom button 3, so the notice also shows from the home
                 // screen.
-                _exclamation2._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[3].transform;
+                _exclamation2._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Home].transform;
                 _exclamation2._GetObj().transform.localScale = new Vector3(50, 50, 1);
-                Vector3 _local2 = cManagerMainScene._GetInst()._BottomButtonList[3]._onObj.GetComponent<UISprite>().localSize / 9 * 3;
+                Vector3 _local2 = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Home]._onObj.GetComponent<UISprite>().localSize / 9 * 3;
                 _local2.x *= -1;
                 _exclamation2._GetObj().transform.localPosition = _local2;
                 cManagerMainScene._GetInst()._AddExclamation(_exclamation2);
@@ -974,9 +974,9 @@ public class cRoot : MonoBehaviour
                 if (_diclist.ContainsKey(-1) == false)
                 {
                     GameObject _exclamation = Instantiate(Resources.Load("Exclamation_mark_effect/Exclamation_mark_effect_Obj_1")) as GameObject;
-                    _exclamation.transform.parent = cManagerMainScene._GetInst()._BottomButtonList[0].transform;
+                    _exclamation.transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Barteria].transform;
                     _exclamation.transform.localScale = new Vector3(1, 1, 1);
-                    Vector3 _local = (cManagerMainScene._GetInst()._BottomButtonList[0]._offObj.GetComponent<UISprite>().localSize / 9);
+                    Vector3 _local = (cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Barteria]._offObj.GetComponent<UISprite>().localSize / 9);
                     _local.x *= -3;
                     _local.y *= 5;
                     _exclamation.transform.localPosition = _local;
@@ -1039,9 +1039,9 @@ public class cRoot : MonoBehaviour
                 {
                     GameObject _exclamation = Instantiate(Resources.Load("Exclamation_mark_effect/Exclamation_mark_effect_Obj_1")) as GameObject;
                     // The bottom-button marker for mushrooms sits on bottom button 2.
-                    _exclamation.transform.parent = cManagerMainScene._GetInst()._BottomButtonList[2].transform;
+                    _exclamation.transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.MushRoom].transform;
                     _exclamation.transform.localScale = new Vector3(1, 1, 1);
-                    Vector3 _local = cManagerMainScene._GetInst()._BottomButtonList[2]._offObj.GetComponent<UISprite>().localSize / 9;
+                    Vector3 _local = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.MushRoom]._offObj.GetComponent<UISprite>().localSize / 9;
                     _local.x *= -3;
                     _local.y *= 5;
                     _exclamation.transform.localPosition = _local;
@@ -1076,9 +1076,9 @@ public class cRoot : MonoBehaviour
                 if (_diclist.ContainsKey(-1) == false)
                 {
                     GameObject exclamation = Instantiate(Resources.Load("Exclamation_mark_effect/Exclamation_mark_effect_Obj_1")) as GameObject;
-                    exclamation.transform.parent = cManagerMainScene._GetInst()._BottomButtonList[2].transform;
+                    exclamation.transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.MushRoom].transform;
                     exclamation.transform.localScale = new Vector3(1, 1, 1);
-                    Vector3 local = cManagerMainScene._GetInst()._BottomButtonList[2]._offObj.GetComponent<UISprite>().localSize / 9;
+                    Vector3 local = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.MushRoom]._offObj.GetComponent<UISprite>().localSize / 9;
                     local.x *= -3;
                     local.y *= 5;
                     exclamation.transform.localPosition = local;
@@ -1120,9 +1120,9 @@ public class cRoot : MonoBehaviour
                 if (_diclist.ContainsKey(-1) == false)
                 {
                     GameObject _exclamation = Instantiate(Resources.Load("Exclamation_mark_effect/Exclamation_mark_effect_Obj_1")) as GameObject;
-                    _exclamation.transform.parent = cManagerMainScene._GetInst()._BottomButtonList[5].transform;
+                    _exclamation.transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Job].transform;
                     _exclamation.transform.localScale = new Vector3(1, 1, 1);
-                    Vector3 _local = cManagerMainScene._GetInst()._BottomButtonList[5]._offObj.GetComponent<UISprite>().localSize / 9;
+                    Vector3 _local = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Job]._offObj.GetComponent<UISprite>().localSize / 9;
                     _local.x *= -3;
                     _local.y *= 5;
                     _exclamation.transform.localPosition = _local;
