@@ -367,7 +367,7 @@ public class cBallGame : MonoBehaviour
         {
             if(_ts.TotalSeconds <= 0)
             {
-                cRoot._GetInst()._listAch[6]._AddCount();
+                cRoot._GetInst()._listAch[(int)eAchievement.BallGameTime]._AddCount();
             }
         }
         _ui._Clear.SetActive(true);

@@ -229,7 +229,7 @@ public class cDefenceGame : MonoBehaviour
         {
             if (_ts.TotalSeconds <= 0)
             {
-                cRoot._GetInst()._listAch[7]._AddCount();
+                cRoot._GetInst()._listAch[(int)eAchievement.DefenceGameTime]._AddCount();
             }
         }
         _ui._Clear.SetActive(true);

@@ -52,7 +52,7 @@ public class cPopupMiniGameInPopup : MonoBehaviour
         }
 
         cRoot._GetInst()._SetCoupon(-1);
-        cRoot._GetInst()._listAch[4]._AddCount();
+        cRoot._GetInst()._listAch[(int)eAchievement.BallGame]._AddCount();
         // The popup stack is emptied before the scene load so back-key handling does not refer to
         // objects destroyed by the load.
         cPopupAndBackKey._GetInst()._stackObject.Clear();
@@ -70,7 +70,7 @@ public class cPopupMiniGameInPopup : MonoBehaviour
         }
         
         cRoot._GetInst()._SetCoupon(-1);
-        cRoot._GetInst()._listAch[5]._AddCount();
+        cRoot._GetInst()._listAch[(int)eAchievement.DefenceGame]._AddCount();
         cPopupAndBackKey._GetInst()._stackObject.Clear();
         cRoot._GetInst()._loadScene = _eGameRule.Defence;
         SceneManager.LoadScene((int)_eGameRule.Loding);
