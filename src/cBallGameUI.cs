@@ -28,7 +28,7 @@ public class cBallGameUI : MonoBehaviour
     public void _HomeButtom()
     {
         cRoot._GetInst()._loadScene = _eGameRule.MainScene;
-        SceneManager.LoadScene(1);
+        SceneManager.LoadScene((int)_eGameRule.Loding);
     }
 
     /// <summary>
