@@ -78,16 +78,16 @@ public class cBallGameUI : MonoBehaviour
     public void _EndTime(TimeSpan time)
     {
         // Elapsed time is 3 minutes minus the remaining time; 1:20 left shows as 01:40.
-        TimeSpan _TimeSpan = new TimeSpan(0, 3, 0);
-        _TimeSpan = _TimeSpan.Add(-time);
+        TimeSpan elapsed = new TimeSpan(0, 3, 0);
+        elapsed = elapsed.Add(-time);
 
-        if (_TimeSpan.Seconds < 10)
+        if (elapsed.Seconds < 10)
         {
-            _CleartimeLabel.text = string.Format("{0}{1}{2}{3}{4}", "0", _TimeSpan.Minutes, ":", "0", _TimeSpan.Seconds);
+            _CleartimeLabel.text = string.Format("{0}{1}{2}{3}{4}", "0", elapsed.Minutes, ":", "0", elapsed.Seconds);
         }
         else
         {
-            _CleartimeLabel.text = string.Format("{0}{1}{2}{3}", "0", _TimeSpan.Minutes, ":", _TimeSpan.Seconds);
+            _CleartimeLabel.text = string.Format("{0}{1}{2}{3}", "0", elapsed.Minutes, ":", elapsed.Seconds);
         }
     }
 
