@@ -131,7 +131,7 @@ public class cTutorialSub : MonoBehaviour
     /// </summary>
     void _CreatePopup(cTutorialBase tutorial)
     {
-        GameObject popup = (GameObject)Instantiate(_tutorial._popupTutorial.gameObject, tutorial._parent); ;
+        GameObject popup = Instantiate(_tutorial._popupTutorial.gameObject, tutorial._parent);
         popup.GetComponent<cPopupTutorial>()._labelstate.text = tutorial._tip;
         popup.GetComponent<cPopupTutorial>()._tutorialsub = this;
         popup.GetComponent<cPopupTutorial>()._tutorialbase = tutorial;

@@ -55,7 +55,7 @@ public class cMainGame : MonoBehaviour {
 		_life = cRoot._GetInst()._GetLife();
 		cGameUIManager._GetInst()._LifeSetting(_life);
 
-		_CreateBar((_eBarNUMBER)(cRoot._GetInst()._bar._GetNumber()));
+		_CreateBar(cRoot._GetInst()._bar._GetNumber());
 
 		_GameStartUIOn();
 
@@ -111,7 +111,7 @@ public class cMainGame : MonoBehaviour {
 		cGameUIManager._GetInst()._ProGressionReset();
 
 		cGameUIManager._GetInst()._ObjDieEffect.SetActive(false);
-		cGameUIManager._GetInst()._uiProgression._ProGressionContinue((int)(((cAppear)(_waveManager._stageList[_waveManager._stageIndex]))._appearCount) + specialcnt);
+		cGameUIManager._GetInst()._uiProgression._ProGressionContinue(((cAppear)(_waveManager._stageList[_waveManager._stageIndex]))._appearCount + specialcnt);
 
 		StartCoroutine(_iPlayAudioContinue());
 

@@ -342,7 +342,7 @@ public class cManagerMainScene : MonoBehaviour {
 	public void _Button_Option()
 	{
 		_GetInst()._GetAudioSource().PlayOneShot(_GetInst()._OkButton);
-		GameObject obj = Instantiate(Resources.Load("Prefabs/PopupOption") as GameObject, _GetInst().transform) as GameObject;
+		GameObject obj = Instantiate(Resources.Load("Prefabs/PopupOption") as GameObject, _GetInst().transform);
 		obj.transform.localPosition = Vector2.zero;
 		// Pushed onto the popup stack so the back key can close it.
 		cPopupAndBackKey._GetInst()._stackObject.Push(obj);

@@ -183,10 +183,10 @@ public class cMushRoomWindows : MonoBehaviour
 
     public void _CreatePopup(cMushRoom card)
     {
-        GameObject popup = Instantiate(_popupMushRoom, transform) as GameObject;
+        GameObject popup = Instantiate(_popupMushRoom, transform);
         cPopupMushRoom script = popup.GetComponent<cPopupMushRoom>();
         script._originalbase = card;
-        script._base = (Instantiate(card.gameObject, script._EnterDeck) as GameObject).GetComponent<cMushRoom>();
+        script._base = Instantiate(card.gameObject, script._EnterDeck).GetComponent<cMushRoom>();
         script._base.transform.localPosition = Vector2.zero;
         script._Init();
         cPopupAndBackKey._GetInst()._stackObject.Push(popup);
