@@ -530,8 +530,7 @@ public class cPickManager : MonoBehaviour {
                 StartCoroutine(_timeProcess());
             }
         }
-        string _lang = string.Format("{0}{1}", "Pick_", LanguageManager.GetInstance().GetLanguage());
-        _pick_a.spriteName = _lang;
+        _pick_a.spriteName = string.Format("{0}{1}", "Pick_", LanguageManager.GetInstance().GetLanguage());
         // Falls back to the Korean banner when the sprite name comes back empty.
         if(_pick_a.spriteName == string.Empty) {
             _pick_a.spriteName = "Pick_Korean";
@@ -557,8 +556,7 @@ public class cPickManager : MonoBehaviour {
             crrentTime = crrentTime.AddSeconds(-crrentTime.Second);
             PlayerPrefs.SetString(sTime, crrentTime.ToString(CultureInfo.InvariantCulture));
 
-            TimeSpan timecount = (crrentTime) - DateTime.UtcNow.AddHours(9);
-            _timeCount = timecount;
+            _timeCount = (crrentTime) - DateTime.UtcNow.AddHours(9);
         }
         else
         {
@@ -568,8 +566,7 @@ public class cPickManager : MonoBehaviour {
             string[] stringTime = loadTime.GetDateTimeFormats('G', CultureInfo.InvariantCulture);
             loadTime = Convert.ToDateTime(stringTime[0], CultureInfo.InvariantCulture);
             DateTime currenttTime = (DateTime.UtcNow.AddHours(9));
-            TimeSpan timecount = (loadTime) - currenttTime;
-            _timeCount = timecount;
+            _timeCount = (loadTime) - currenttTime;
         }
     }
     /// <summary>
