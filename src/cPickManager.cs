@@ -763,7 +763,7 @@ public class cPickManager : MonoBehaviour {
             // The random pick is always removed from the pool, even when a saved mapping was used
             // instead, so the pool only keeps the count in step.
             int randIndex = UnityEngine.Random.Range(0, liIndex.Count);
-            _index = _isRandomSaveIndex(z);
+            _index = _GetSavedIndex(z);
 
             if (_index != -1)
             {
@@ -858,7 +858,7 @@ public class cPickManager : MonoBehaviour {
             index += 1;
         }
     }
-    private int _isRandomSaveIndex(int index)
+    private int _GetSavedIndex(int index)
     {
         string sIndex = string.Format("{0}{1}", _eDateKey.PickIndex, index.ToString());
         string sLoad = PlayerPrefs.GetString(sIndex);
