@@ -72,7 +72,7 @@ public class cPopupService : MonoBehaviour {
         if (_homescene == null)
             cPopupAndBackKey._GetInst()._Close(this.gameObject);
         else
-            StartCoroutine(_Itor());
+            StartCoroutine(_IHideAfterDelay());
     }
 
     public void _ButtonStart()
@@ -112,7 +112,7 @@ public class cPopupService : MonoBehaviour {
         }
     }
 
-    IEnumerator _Itor()
+    IEnumerator _IHideAfterDelay()
     {
         _LabelAll.SetActive(true);
 
