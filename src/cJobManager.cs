@@ -307,7 +307,7 @@ public class cJobManager : MonoBehaviour
     public void _PopupCreateCardDeck(cJobRoom room)
     {
         _room = room;
-        GameObject obj = (GameObject)Instantiate(_popupCardDeck.gameObject, transform);
+        GameObject obj = Instantiate(_popupCardDeck.gameObject, transform);
         cPopupAndBackKey._GetInst()._stackObject.Push(obj);
         cPopupJobCardDeck script = obj.GetComponent<cPopupJobCardDeck>();
         script._Init();
@@ -334,7 +334,7 @@ public class cJobManager : MonoBehaviour
     /// </summary>
     public void _PopupCreateJobStop(cJob job)
     {
-        GameObject obj = (GameObject)Instantiate(_popupStop.gameObject, transform);
+        GameObject obj = Instantiate(_popupStop.gameObject, transform);
         cPopupAndBackKey._GetInst()._stackObject.Push(obj);
         _job = job;
     }

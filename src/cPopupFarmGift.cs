@@ -39,7 +39,7 @@ public class cPopupFarmGift : MonoBehaviour
             // The reward value is used directly as an index into _Cardlist, so it must lie within
             // that list's range.
             int n = (int)culture._GetList()[i]._GetReward();
-            GameObject obj = (GameObject)Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[n].gameObject, transform);
+            GameObject obj = Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[n].gameObject, transform);
             obj.GetComponent<BoxCollider2D>().enabled = false;
             obj.AddComponent<SpringPosition>().enabled = false;
             obj.transform.localPosition = new Vector2(0, 185);
