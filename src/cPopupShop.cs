@@ -26,11 +26,11 @@ public class cPopupShopEffectGift : MonoBehaviour{
 	public void _CreateObjects(ref UISprite sprite,ref UILabel label,cPickManager.cPickDB db){
 		_sprite = sprite;
 		_label = label;
-		GameObject spriteobj = GameObject.Instantiate(sprite.gameObject,_item.transform) as GameObject;
+		GameObject spriteobj = GameObject.Instantiate(sprite.gameObject,_item.transform);
 		spriteobj.transform.localPosition = new Vector2(0f,0f);
 		
 		spriteobj.gameObject.SetActive(true);
-		GameObject labelobj = GameObject.Instantiate(label.gameObject,_item.transform) as GameObject;
+		GameObject labelobj = GameObject.Instantiate(label.gameObject,_item.transform);
 		labelobj.transform.localPosition = new Vector2(0.0f,-45f);
 		labelobj.gameObject.SetActive(true);
 		switch(db._GetSettingData()){
@@ -76,11 +76,11 @@ public class cPopupShopEffectGift : MonoBehaviour{
 	/// this draw counts as the first purchase.
 	/// </summary>
 	public void _CreateFirstObject(ref UISprite sprite,ref UILabel label,cPickManager.cPickDB db,cPickManager.cPickDB pickdb){
-		GameObject spriteobj = GameObject.Instantiate(sprite.gameObject,_FirstPrizeObject.transform) as GameObject;
+		GameObject spriteobj = GameObject.Instantiate(sprite.gameObject,_FirstPrizeObject.transform);
 		spriteobj.transform.localPosition = new Vector2(0f,-10f);
 		spriteobj.GetComponent<UISprite>().depth = 5;
 		spriteobj.SetActive(true);
-		GameObject labelobj = GameObject.Instantiate(label.gameObject,_FirstPrizeObject.transform) as GameObject;
+		GameObject labelobj = GameObject.Instantiate(label.gameObject,_FirstPrizeObject.transform);
 		labelobj.transform.localPosition = new Vector2(0.0f,-145f);
 		labelobj.transform.localScale = new Vector3(1.0f,0.8f,1.0f);
 		labelobj.GetComponent<UILabel>().depth = 6;
