@@ -261,8 +261,7 @@ public class CloudVariables : MonoBehaviour {
 			for(int j=0;j<30;j++)
 			{
 				string title = string.Format("{0}{1}{2}", (i+1).ToString(), "_", (j+1).ToString());
-				string str = string.Empty;
-				str = PlayerPrefs.GetString(title);
+				string str = PlayerPrefs.GetString(title);
 				if(str == _eDateKey.StageOpen.ToString())
 				{
 					_Stage[(i * 30) + j] = 1;
@@ -429,8 +428,7 @@ public class CloudVariables : MonoBehaviour {
 			                           ((cJobManager._eJobNumber)i).ToString(), 
 			                           "_Time");
 			
-			string value = string.Empty;
-			value = PlayerPrefs.GetString(key);
+			string value = PlayerPrefs.GetString(key);
 			if(value != string.Empty)
 			{
 				_Job[AddNumber] = 0;
