@@ -353,36 +353,36 @@ public class CloudVariables : MonoBehaviour {
 			}break;
 			case 2:
 			{
-				System.DateTime timeKey = time.Add(new System.TimeSpan(0,0, 3600));
+				System.DateTime endTime = time.Add(new System.TimeSpan(0,0, 3600));
 				
 				PlayerPrefs.SetString(key, "True");
 				PlayerPrefs.SetString(valuekey, "cFarmManager+cCulture1");
 				// Written in the invariant culture, as the reader of "_Time" parses it.
-				PlayerPrefs.SetString(timekey, timeKey.ToString(CultureInfo.InvariantCulture));
+				PlayerPrefs.SetString(timekey, endTime.ToString(CultureInfo.InvariantCulture));
 			}break;
 			case 3:
 			{
-				System.DateTime timeKey = time.Add(new System.TimeSpan(0,0, 18000));
+				System.DateTime endTime = time.Add(new System.TimeSpan(0,0, 18000));
 				
 				PlayerPrefs.SetString(key, "True");
 				PlayerPrefs.SetString(valuekey, "cFarmManager+cCulture2");
-				PlayerPrefs.SetString(timekey, timeKey.ToString(CultureInfo.InvariantCulture));
+				PlayerPrefs.SetString(timekey, endTime.ToString(CultureInfo.InvariantCulture));
 			}break;
 			case 4:
 			{
-				System.DateTime timeKey = time.Add(new System.TimeSpan(0,0, 43200));
+				System.DateTime endTime = time.Add(new System.TimeSpan(0,0, 43200));
 				
 				PlayerPrefs.SetString(key, "True");
 				PlayerPrefs.SetString(valuekey, "cFarmManager+cCulture3");
-				PlayerPrefs.SetString(timekey, timeKey.ToString(CultureInfo.InvariantCulture));
+				PlayerPrefs.SetString(timekey, endTime.ToString(CultureInfo.InvariantCulture));
 			}break;
 			case 5:
 			{
-				System.DateTime timeKey = time.Add(new System.TimeSpan(0,0, 86400));
+				System.DateTime endTime = time.Add(new System.TimeSpan(0,0, 86400));
 				
 				PlayerPrefs.SetString(key, "True");
 				PlayerPrefs.SetString(valuekey, "cFarmManager+cCulture4");
-				PlayerPrefs.SetString(timekey, timeKey.ToString(CultureInfo.InvariantCulture));
+				PlayerPrefs.SetString(timekey, endTime.ToString(CultureInfo.InvariantCulture));
 			}break;
 			}
 
@@ -504,8 +504,8 @@ public class CloudVariables : MonoBehaviour {
 				if(_Job[i] != -1)
 				{
 					
-					System.DateTime timeKey = time.Add(new System.TimeSpan(0,0, 21600));
-					PlayerPrefs.SetString(key, timeKey.ToString(CultureInfo.InvariantCulture));
+					System.DateTime endTime = time.Add(new System.TimeSpan(0,0, 21600));
+					PlayerPrefs.SetString(key, endTime.ToString(CultureInfo.InvariantCulture));
 					string str_job = string.Empty;
 					for(int j=0; j<1; ++j)
 					{
@@ -519,8 +519,8 @@ public class CloudVariables : MonoBehaviour {
 				if(_Job[i] != -1)
 				{
 					
-					System.DateTime timeKey = time.Add(new System.TimeSpan(0,0, 28800));
-					PlayerPrefs.SetString(key, timeKey.ToString(CultureInfo.InvariantCulture));
+					System.DateTime endTime = time.Add(new System.TimeSpan(0,0, 28800));
+					PlayerPrefs.SetString(key, endTime.ToString(CultureInfo.InvariantCulture));
 					string str_job = string.Empty;
 					for(int j=0; j<2; ++j)
 					{
@@ -535,8 +535,8 @@ public class CloudVariables : MonoBehaviour {
 				if(_Job[i] != -1)
 				{
 					
-					System.DateTime timeKey = time.Add(new System.TimeSpan(0,0, 36000));
-					PlayerPrefs.SetString(key, timeKey.ToString(CultureInfo.InvariantCulture));
+					System.DateTime endTime = time.Add(new System.TimeSpan(0,0, 36000));
+					PlayerPrefs.SetString(key, endTime.ToString(CultureInfo.InvariantCulture));
 					string str_job = string.Empty;
 					for(int j=0; j<2; ++j)
 					{
