@@ -59,13 +59,13 @@ public class cPopupSaveLoad : MonoBehaviour
 
         // Blocking overlay spawned under this popup; its second child must carry the UILabel that
         // the animation drives.
-        GameObject _ObjList = Instantiate(_popupDontTouch, transform);
-        UILabel _back = _ObjList.transform.GetChild(1).GetComponent<UILabel>();
+        GameObject _overlay = Instantiate(_popupDontTouch, transform);
+        UILabel _back = _overlay.transform.GetChild(1).GetComponent<UILabel>();
 
         StartCoroutine(_IE_Action(_back));
 
         // Pushed on the shared popup stack so the back key and later closing can find the overlay.
-        cPopupAndBackKey._GetInst()._stackObject.Push(_ObjList);
+        cPopupAndBackKey._GetInst()._stackObject.Push(_overlay);
     }
 
     public void _Load()
@@ -74,12 +74,12 @@ public class cPopupSaveLoad : MonoBehaviour
         // keeps the local data.
         cGoogldPlayService.Instance.LoadData();
 
-        GameObject _ObjList = Instantiate(_popupDontTouch, transform);
-        UILabel _back = _ObjList.transform.GetChild(1).GetComponent<UILabel>();
+        GameObject _overlay = Instantiate(_popupDontTouch, transform);
+        UILabel _back = _overlay.transform.GetChild(1).GetComponent<UILabel>();
 
         StartCoroutine(_IE_Action1(_back));
 
-        cPopupAndBackKey._GetInst()._stackObject.Push(_ObjList);
+        cPopupAndBackKey._GetInst()._stackObject.Push(_overlay);
     }
 
     /// <summary>
