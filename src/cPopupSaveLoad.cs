@@ -62,7 +62,7 @@ public class cPopupSaveLoad : MonoBehaviour
         GameObject _overlay = Instantiate(_popupDontTouch, transform);
         UILabel _back = _overlay.transform.GetChild(1).GetComponent<UILabel>();
 
-        StartCoroutine(_IE_Action(_back));
+        StartCoroutine(_IE_Saving(_back));
 
         // Pushed on the shared popup stack so the back key and later closing can find the overlay.
         cPopupAndBackKey._GetInst()._stackObject.Push(_overlay);
@@ -77,7 +77,7 @@ public class cPopupSaveLoad : MonoBehaviour
         GameObject _overlay = Instantiate(_popupDontTouch, transform);
         UILabel _back = _overlay.transform.GetChild(1).GetComponent<UILabel>();
 
-        StartCoroutine(_IE_Action1(_back));
+        StartCoroutine(_IE_Loading(_back));
 
         cPopupAndBackKey._GetInst()._stackObject.Push(_overlay);
     }
@@ -86,7 +86,7 @@ public class cPopupSaveLoad : MonoBehaviour
     /// Loops forever, switching between the text and the text with a trailing dot every 0.25
     /// seconds; it stops only when this object is destroyed or disabled.
     /// </summary>
-    private IEnumerator _IE_Action(UILabel label)
+    private IEnumerator _IE_Saving(UILabel label)
     {
         string word = string.Empty;
         while (true)
@@ -100,7 +100,7 @@ public class cPopupSaveLoad : MonoBehaviour
         }
     }
 
-    private IEnumerator _IE_Action1(UILabel label)
+    private IEnumerator _IE_Loading(UILabel label)
     {
         string word = string.Empty;
         while (true)
