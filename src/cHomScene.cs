@@ -68,7 +68,7 @@ public class cHomScene : MonoBehaviour
 			async_operation = SceneManager.LoadSceneAsync(6);
 		} else 
 		{
-			async_operation = SceneManager.LoadSceneAsync(1);
+			async_operation = SceneManager.LoadSceneAsync((int)_eGameRule.Loding);
 		}
 		// Held back so the switch happens only when Update's timer reaches three seconds.
 		async_operation.allowSceneActivation = false;
