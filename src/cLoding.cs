@@ -115,7 +115,7 @@ public class cLoding : MonoBehaviour {
 		}
 		else {
 
-			async_operation = SceneManager.LoadSceneAsync (2);
+			async_operation = SceneManager.LoadSceneAsync ((int)_eGameRule.MainScene);
 			
 			async_operation.allowSceneActivation = false;
 			if (IsDone == false) {
