@@ -84,8 +84,7 @@ public class cBarInfo : MonoBehaviour{
                 _UseFalse.SetActive(false);
                 _UseTrue.SetActive(true);
                 _UseLabel.text = LanguageManager.GetInstance().GetWord("UseTrue");
-                cBarInfomation info = _barinfomation;
-                cRoot._GetInst()._bar = info;
+                cRoot._GetInst()._bar = _barinfomation;
             }
             else
             {

@@ -25,8 +25,7 @@ public class cBarManager : MonoBehaviour
         PlayerPrefs.SetString(_eDateKey.BarUseKey.ToString(),((int)info._number).ToString());
         _infoList[(int)info._number]._BarUseTrue();
 
-        cBarInfomation tmp = _infoList[(int)info._number]._GetBarInfomation();
-        cRoot._GetInst()._bar = tmp;
+        cRoot._GetInst()._bar = _infoList[(int)info._number]._GetBarInfomation();
     }
 
     public void _Buy(cBarInfo info)
@@ -103,10 +102,8 @@ public class cBarManager : MonoBehaviour
     {
         // Looks up the localized name by the key "#" + enum name + "_Name", so with Sword the key
         // is "#Sword_Name".
-        string localString = LanguageManager.GetInstance().GetWord
+        return LanguageManager.GetInstance().GetWord
                (string.Format("{0}{1}{2}", "#", number.ToString(), "_Name"));
-
-        return localString;
 
     }
    
