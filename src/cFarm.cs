@@ -247,8 +247,7 @@ public class cFarm : MonoBehaviour
         baby.transform.localScale = new Vector2(250, 250);
         cManagerMainScene._GetInst()._farmManager._RollBack();
 
-        System.DateTime tempTime = System.DateTime.Now;
-        System.DateTime endTime = tempTime.Add(new System.TimeSpan(0, 0, _culture._GetGrowTime()));
+        System.DateTime endTime = System.DateTime.Now.Add(new System.TimeSpan(0, 0, _culture._GetGrowTime()));
 
         string timekey = string.Format("{0}{1}{2}", _eDateKey.Farm.ToString(), _number, "_Time");
         PlayerPrefs.SetString(timekey, endTime.ToString(CultureInfo.InvariantCulture));
@@ -461,21 +460,21 @@ public class cFarm : MonoBehaviour
 
         cManagerMainScene.cExclamation ce = new cManagerMainScene.cExclamation();
         ce._place = _eScenePlace.Farm;
-        ce._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[4].transform;
+        ce._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm].transform;
         ce._GetObj().transform.localScale = new Vector3(50.0f, 50.0f, 1.0f);
         var halfbutton = Vector3.zero;
 
-        if(cManagerMainScene._GetInst()._BottomButtonList[4]._onObj.activeSelf)
+        if(cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._onObj.activeSelf)
         {
             // Puts the mark at one third of the visible button sprite's size, mirrored on x, e.g.
             // a 90 by 90 sprite gives (-30, 30).
-            halfbutton = cManagerMainScene._GetInst()._BottomButtonList[4]._onObj.GetComponent<UISprite>().localSize / 9 * 3;
+            halfbutton = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._onObj.GetComponent<UISprite>().localSize / 9 * 3;
             halfbutton.x *= -1;
             ce._GetObj().transform.localPosition = halfbutton;
         }
         else
         {
-            halfbutton = cManagerMainScene._GetInst()._BottomButtonList[4]._offObj.GetComponent<UISprite>().localSize / 9 * 3;
+            halfbutton = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._offObj.GetComponent<UISprite>().localSize / 9 * 3;
             halfbutton.x *= -1;
             ce._GetObj().transform.localPosition = halfbutton;
         }
