@@ -37,7 +37,7 @@ public class cFarm : MonoBehaviour
     UILabel _popuptimelabel = null;
     UILabel _popupmoneylabel = null;
 
-    Stack<GameObject> _StackCoroutinesobj = new Stack<GameObject>();
+    Stack<GameObject> _StackGiftobj = new Stack<GameObject>();
     /// <summary>
     /// Placeholder of one hour; it is always overwritten before the countdown coroutine starts.
     /// </summary>
@@ -370,10 +370,10 @@ public class cFarm : MonoBehaviour
                 // Gifting: clears the gift box, rebuilds the culture from its saved type name for
                 // the gift popup, then clears both saved keys so the plot does not resume on
                 // restart.
-                int count = _StackCoroutinesobj.Count;
+                int count = _StackGiftobj.Count;
                 for (int i = 0; i < count; i++)
                 {
-                    DestroyObject(_StackCoroutinesobj.Pop());
+                    DestroyObject(_StackGiftobj.Pop());
                 }
                 _state = _FarmState.Idle;
 
@@ -445,7 +445,7 @@ public class cFarm : MonoBehaviour
         _timeBorderObj.SetActive(false);
         _Objsign.SetActive(false);
         _ObjcompletionSign.SetActive(false);
-        _CreateCoroutinesCard();
+        _CreateGiftBox();
         _state = _FarmState.Gifting;
         // An early finish saves its end time as now, so the plot is still ready after a restart.
         PlayerPrefs.SetString(string.Format("{0}{1}{2}", _eDateKey.Farm.ToString(), _number, "_Time"), System.DateTime.Now.ToString(CultureInfo.InvariantCulture));
@@ -508,18 +508,18 @@ public class cFarm : MonoBehaviour
     /// <summary>
     /// Empties the stack first so there is never more than one gift box on the plot.
     /// </summary>
-    void _CreateCoroutinesCard()
+    void _CreateGiftBox()
     {
-        int count = _StackCoroutinesobj.Count;
+        int count = _StackGiftobj.Count;
         for (int i = 0; i < count; i++)
         {
-            DestroyObject(_StackCoroutinesobj.Pop());
+            DestroyObject(_StackGiftobj.Pop());
         }
 
         GameObject gift = Instantiate(cManagerMainScene._GetInst()._farmManager._GiftBox, _transgift);
         gift.transform.localPosition = Vector3.zero;
         gift.transform.localScale = new Vector3(75, 75);
-        _StackCoroutinesobj.Push(gift);
+        _StackGiftobj.Push(gift);
     }
 
     /// <summary>
