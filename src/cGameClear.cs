@@ -414,14 +414,12 @@ public class cGameClear : MonoBehaviour
             {
                 _dicList[cRoot._GetInst()._chapter - 1][cRoot._GetInst()._stage - 1]._ClearPerfect()._Complate(_listclearObj[(int)_eClear.PerfectClear]);
                 PlayerPrefs.SetString(key, _eDateKey.StagePerfectClear.ToString());
-                // Achievement slots 2 and 3 are used here by fixed index, not by eAchievement.
-                // Slot 3 counts flawless clears and slot 2 counts first clears.
-                cRoot._GetInst()._listAch[3]._AddCount();
+                cRoot._GetInst()._listAch[(int)eAchievement.PerfectClear]._AddCount();
             }
             else
                 _dicList[cRoot._GetInst()._chapter - 1][cRoot._GetInst()._stage - 1]._ClearPerfect()._FailedComplate(_listclearObj[(int)_eClear.PerfectClear]);
             // 업적추가
-            cRoot._GetInst()._listAch[2]._AddCount();
+            cRoot._GetInst()._listAch[(int)eAchievement.StageClear]._AddCount();
             // Bacteria unlocks are checked only on a first clear, so replaying a stage never adds
             // them twice.
             _NewBartariaAch();
@@ -440,7 +438,7 @@ public class cGameClear : MonoBehaviour
                 // A flawless replay raises the saved state to StagePerfectClear. This sends later
                 // replays to the branch below, which pays nothing but kill gold.
                 PlayerPrefs.SetString(key, _eDateKey.StagePerfectClear.ToString());
-                cRoot._GetInst()._listAch[3]._AddCount();
+                cRoot._GetInst()._listAch[(int)eAchievement.PerfectClear]._AddCount();
             }
             else
             {
@@ -457,10 +455,10 @@ public class cGameClear : MonoBehaviour
             _listclearObj[(int)_eClear.PerfectClear]._icon.color = new Color32(120, 120, 120, 255);
         }
         // 돈
-        _listclearObj[0]._labelCount.text = _cleargold.ToString();
-        // The gold slot is always index 0, the same as _eClear.Gold. The amount is drawn in NGUI
-        // colour markup: yellow for the number, then white for the word Gold on the next line.
-        _listclearObj[0]._labelCount.text = string.Format("{0}{1}{2}{3}{4}",
+        _listclearObj[(int)_eClear.Gold]._labelCount.text = _cleargold.ToString();
+        // The amount is drawn in NGUI colour markup: yellow for the number, then white for the
+        // word Gold on the next line.
+        _listclearObj[(int)_eClear.Gold]._labelCount.text = string.Format("{0}{1}{2}{3}{4}",
             "[FFE300FF]", _cleargold.ToString(), "[FFFFFFFF]", "\n", LanguageManager.GetInstance().GetWord("#Gold"));
 
       
