@@ -19,11 +19,11 @@ public class cIntro : MonoBehaviour {
 
 		if (PlayerPrefs.GetString (sKey) == string.Empty) {
 			// The first viewing hides the skip button; later viewings show it and advance
-			// achievement 13.
+			// the intro achievement.
 			_Button_Skip.SetActive (false);
 		} else {
 
-            cRoot._GetInst()._listAch[13]._AddCount();
+            cRoot._GetInst()._listAch[(int)eAchievement.Intro]._AddCount();
 
 		}
 
@@ -37,7 +37,7 @@ public class cIntro : MonoBehaviour {
 
 	public void _ChangeScene() {
 
-		SceneManager.LoadScene(1);
+		SceneManager.LoadScene((int)_eGameRule.Loding);
 
 	}
 	
