@@ -187,24 +187,24 @@ public class cPopupMushRoom : MonoBehaviour {
 				var evolution = GameObject.Instantiate(_EnterDeck.GetChild(0).gameObject, popup.GetComponent<cPopupEvolution>()._createtransform) as GameObject;
 				evolution.transform.localPosition = Vector2.zero;
 
-				// Achievement 9 counts evolutions in stages: reaching level 3 adds one only from
-				// count 0 at level 0, and level 6 adds one only when the previous stage is done,
-				// so repeated evolutions cannot count twice.
+				// The MushRoomLevel achievement counts evolutions in stages: reaching level 3 adds
+				// one only from count 0 at level 0, and level 6 adds one only when the previous
+				// stage is done, so repeated evolutions cannot count twice.
 				if (cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)_base._number)._GetLevel() == 3)
 				{
-					if (cRoot._GetInst()._listAch[9]._Level == 0 && cRoot._GetInst()._listAch[9]._Count == 0)
-						cRoot._GetInst()._listAch[9]._AddCount();
+					if (cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._Level == 0 && cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._Count == 0)
+						cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._AddCount();
 				}
 				else if (cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)_base._number)._GetLevel() == 6)
 				{
-					if (cRoot._GetInst()._listAch[9]._Level == 0)
+					if (cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._Level == 0)
 					{
-						if (cRoot._GetInst()._listAch[9]._Count == 1)
-							cRoot._GetInst()._listAch[9]._AddCount();
+						if (cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._Count == 1)
+							cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._AddCount();
 					}
-					else if (cRoot._GetInst()._listAch[9]._Level == 1 && cRoot._GetInst()._listAch[9]._Count == 0)
+					else if (cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._Level == 1 && cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._Count == 0)
 					{
-						cRoot._GetInst()._listAch[9]._AddCount();
+						cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._AddCount();
 					}
 				}
 			}
@@ -243,23 +243,23 @@ public class cPopupMushRoom : MonoBehaviour {
 			if (_upgreadEffect.gameObject.activeSelf) _upgreadEffect.SetActive(false);
 			_upgreadEffect.SetActive(true);
 
-			// Level 8 completes the last stage of achievement 9, accepted from whichever stage the
-			// achievement's level says it is at.
+			// Level 8 completes the last stage of the MushRoomLevel achievement, accepted from
+			// whichever stage the achievement's level says it is at.
 			if (cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)_base._number)._GetLevel() == 8)
 			{
-				if (cRoot._GetInst()._listAch[9]._Level == 0)
+				if (cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._Level == 0)
 				{
-					if (cRoot._GetInst()._listAch[9]._Count == 2)
-						cRoot._GetInst()._listAch[9]._AddCount();
+					if (cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._Count == 2)
+						cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._AddCount();
 				}
-				else if (cRoot._GetInst()._listAch[9]._Level == 1)
+				else if (cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._Level == 1)
 				{
-					if (cRoot._GetInst()._listAch[9]._Count == 1)
-						cRoot._GetInst()._listAch[9]._AddCount();
+					if (cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._Count == 1)
+						cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._AddCount();
 				}
-				else if (cRoot._GetInst()._listAch[9]._Level == 2 && cRoot._GetInst()._listAch[9]._Count == 0)
+				else if (cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._Level == 2 && cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._Count == 0)
 				{
-					cRoot._GetInst()._listAch[9]._AddCount();
+					cRoot._GetInst()._listAch[(int)eAchievement.MushRoomLevel]._AddCount();
 				}
 			}
 		}
