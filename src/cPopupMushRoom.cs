@@ -179,12 +179,12 @@ public class cPopupMushRoom : MonoBehaviour {
 
 				// The evolution popup is pushed onto the shared stack so back-key and _Close
 				// remove it before this popup.
-				var popup = GameObject.Instantiate(_PopupEvoObject, cManagerMainScene._GetInst()._mushroomWindow.transform) as GameObject;
+				var popup = GameObject.Instantiate(_PopupEvoObject, cManagerMainScene._GetInst()._mushroomWindow.transform);
 				cPopupAndBackKey._GetInst()._stackObject.Push(popup);
 
 				// The evolution scene shows a copy of the first child under the deck slot, reset
 				// to the popup's origin.
-				var evolution = GameObject.Instantiate(_EnterDeck.GetChild(0).gameObject, popup.GetComponent<cPopupEvolution>()._createtransform) as GameObject;
+				var evolution = GameObject.Instantiate(_EnterDeck.GetChild(0).gameObject, popup.GetComponent<cPopupEvolution>()._createtransform);
 				evolution.transform.localPosition = Vector2.zero;
 
 				// The MushRoomLevel achievement counts evolutions in stages: reaching level 3 adds
