@@ -50,7 +50,7 @@ public class cGameUIManager : MonoBehaviour
 	public void _HomeButton()
 	{
 		cRoot._GetInst()._loadScene = _eGameRule.MainScene;
-		SceneManager.LoadScene(1);
+		SceneManager.LoadScene((int)_eGameRule.Loding);
 	}
 
 	/// <summary>
@@ -61,7 +61,7 @@ public class cGameUIManager : MonoBehaviour
 	{
 		cRoot._GetInst()._stageName = string.Format("{0}_{1}", cRoot._GetInst()._chapter, cRoot._GetInst()._stage);
 		cRoot._GetInst()._loadScene = _eGameRule.GameScene;
-		SceneManager.LoadScene(1);
+		SceneManager.LoadScene((int)_eGameRule.Loding);
 	}
 
 	/// <summary>
