@@ -129,7 +129,7 @@ public class cJob : MonoBehaviour {
                     break;
                 }
                 int index = int.Parse(roomValue);
-                GameObject card = (GameObject)Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[index].gameObject);
+                GameObject card = Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[index].gameObject);
                 _listRoom[i]._SetRoom(card.GetComponent<cMushRoom>());
                 _listRoom[i]._GetRoom()._StartWork();
             }
@@ -250,7 +250,7 @@ public class cJob : MonoBehaviour {
             _listRoom[i]._GetRoom()._JobWaitWork();
         }
 
-        GameObject obj =  (GameObject)Instantiate(cManagerMainScene._GetInst()._jobManager._popupCompletion,
+        GameObject obj =  Instantiate(cManagerMainScene._GetInst()._jobManager._popupCompletion,
                     cManagerMainScene._GetInst()._jobManager.transform);
         cPopupAndBackKey._GetInst()._stackObject.Push(obj);
 
