@@ -114,8 +114,7 @@ public class cJob : MonoBehaviour {
             System.DateTime presentTime = System.DateTime.Now;
             // If the end time passed while the game was closed, the difference is negative, so the
             // countdown loop is skipped and the job completes at once.
-            System.TimeSpan subTime = targetTime - presentTime;
-            _timeCount = subTime;
+            _timeCount = targetTime - presentTime;
             for (int i = 0; i < _listRoom.Count; i++)
             {
                 string roomKey = string.Format("{0}{1}{2}",
