@@ -69,12 +69,12 @@ public class cJob : MonoBehaviour {
             // The end time is stored as local DateTime text in the invariant culture and read back
             // the same way, so a change of device culture in between does not matter.
             System.DateTime now = System.DateTime.Now;
-            System.DateTime add = now.Add(new System.TimeSpan(0, 0, _infomation._Getneedsecondtime()));
+            System.DateTime endTime = now.Add(new System.TimeSpan(0, 0, _infomation._Getneedsecondtime()));
             string str = string.Format("{0}{1}{2}",
                     _eDateKey.Job.ToString(),
                     _number,
                     "_Time");
-            PlayerPrefs.SetString(str, add.ToString(CultureInfo.InvariantCulture));
+            PlayerPrefs.SetString(str, endTime.ToString(CultureInfo.InvariantCulture));
             _timeCount = new TimeSpan(0, 0, _infomation._Getneedsecondtime());
             for(int i = 0; i < _listRoom.Count; i++)
             {
