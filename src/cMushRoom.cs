@@ -222,7 +222,7 @@ public class cMushRoom : MonoBehaviour
 
             // A copy of this card is placed inside the menu so the card appears on top of the
             // buttons; the copy is destroyed along with the menu.
-            GameObject objj = Instantiate(this.gameObject, clickobj.transform) as GameObject;
+            GameObject objj = Instantiate(this.gameObject, clickobj.transform);
            
             objj.transform.localPosition = Vector2.zero;
 
@@ -264,7 +264,7 @@ public class cMushRoom : MonoBehaviour
             //카드 정보를 넣어준다.
             clickobj._Init(_belong);
 
-            GameObject objj = Instantiate(this.gameObject, clickobj.transform) as GameObject;
+            GameObject objj = Instantiate(this.gameObject, clickobj.transform);
            
 
             objj.transform.localPosition = Vector2.zero;
