@@ -143,7 +143,7 @@ public class cPick : MonoBehaviour {
 	private void _Event1()
 	{
 
-		GameObject a = Instantiate(manager._PopupShopEffect, cManagerMainScene._GetInst()._shopManager.transform) as GameObject;
+		GameObject a = Instantiate(manager._PopupShopEffect, cManagerMainScene._GetInst()._shopManager.transform);
 		cPopupAndBackKey._GetInst()._stackObject.Push(a);
 		manager._managerstate = cPickManager._ePickState.NULL;
 		a.GetComponent<cPopupShopEffectGift>()._CreateObjects(ref _spriteicon, ref _labelValue, _db);
