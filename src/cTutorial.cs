@@ -358,7 +358,7 @@ public class cTutorial : MonoBehaviour {
 		key = string.Format("{0}{1}", _eDateKey.Tutorial, _eScenePlace.Shop);
 		PlayerPrefs.SetString(key, "true");
 
-		GameObject obj = Instantiate(_popupSkip, cGameUIManager._GetInst().transform) as GameObject;
+		GameObject obj = Instantiate(_popupSkip, cGameUIManager._GetInst().transform);
 		// The popup shows 115 minus _count rubies. With _count at 15, it shows 100 followed by the
 		// localized ruby word.
 		obj.GetComponent<cPopupTutorial>()._labelstate.text = string.Format("{0}{1}", (115 - _count).ToString(), LanguageManager.GetInstance().GetWord("#Ruby"));
@@ -575,7 +575,7 @@ public class cTutorial : MonoBehaviour {
 
 			// The skip button exists only in battle. It is placed near the top right of the game
 			// UI and calls _TutorialSkip by name.
-			_objskipm = Instantiate(_objSkip, cGameUIManager._GetInst().transform) as GameObject;
+			_objskipm = Instantiate(_objSkip, cGameUIManager._GetInst().transform);
 			_objskipm.transform.localPosition = new Vector3 (280, 350,0);
 
 			AddOnClickEvent(this, _objskipm.GetComponent<UIButton>(), "_TutorialSkip");
