@@ -222,9 +222,9 @@ public class cMushRoom : MonoBehaviour
 
             // A copy of this card is placed inside the menu so the card appears on top of the
             // buttons; the copy is destroyed along with the menu.
-            GameObject objj = Instantiate(this.gameObject, clickobj.transform);
+            GameObject copy = Instantiate(this.gameObject, clickobj.transform);
            
-            objj.transform.localPosition = Vector2.zero;
+            copy.transform.localPosition = Vector2.zero;
 
            
             // The buttons are cleared first because the menu prefab may carry handlers, and adding
@@ -264,10 +264,10 @@ public class cMushRoom : MonoBehaviour
             //카드 정보를 넣어준다.
             clickobj._Init(_belong);
 
-            GameObject objj = Instantiate(this.gameObject, clickobj.transform);
+            GameObject copy = Instantiate(this.gameObject, clickobj.transform);
            
 
-            objj.transform.localPosition = Vector2.zero;
+            copy.transform.localPosition = Vector2.zero;
 
             clickobj._ButtonUse.onClick.Clear();
             AddOnClickEvent(this, clickobj._ButtonUse, "_DeckIdleAdd");
