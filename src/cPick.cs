@@ -143,11 +143,11 @@ public class cPick : MonoBehaviour {
 	private void _Event1()
 	{
 
-		GameObject a = Instantiate(manager._PopupShopEffect, cManagerMainScene._GetInst()._shopManager.transform);
-		cPopupAndBackKey._GetInst()._stackObject.Push(a);
+		GameObject popup = Instantiate(manager._PopupShopEffect, cManagerMainScene._GetInst()._shopManager.transform);
+		cPopupAndBackKey._GetInst()._stackObject.Push(popup);
 		manager._managerstate = cPickManager._ePickState.NULL;
-		a.GetComponent<cPopupShopEffectGift>()._CreateObjects(ref _spriteicon, ref _labelValue, _db);
-		a.GetComponent<cPopupShopEffectGift>()._CreateFirstObject(ref manager._GetFirstPrize()._spriteicon, ref manager._GetFirstPrize()._labelValue, manager._GetFirstPrize()._db, _db);
+		popup.GetComponent<cPopupShopEffectGift>()._CreateObjects(ref _spriteicon, ref _labelValue, _db);
+		popup.GetComponent<cPopupShopEffectGift>()._CreateFirstObject(ref manager._GetFirstPrize()._spriteicon, ref manager._GetFirstPrize()._labelValue, manager._GetFirstPrize()._db, _db);
 	}
 	public void _SetDB(cPickManager.cPickDB db)
 	{
