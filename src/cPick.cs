@@ -113,11 +113,11 @@ public class cPick : MonoBehaviour {
 		cManagerMainScene._GetInst()._shopManager._iscut = true;
 		_estate = cPickManager._ePickState.OPEN;
 		manager._ReDisabled();
-		// Sets OPENING so further clicks are blocked until _Event1 sets it back to NULL.
+		// Sets OPENING so further clicks are blocked until _OnSlideFinished sets it back to NULL.
 		manager._managerstate = cPickManager._ePickState.OPENING;
 		_spritebackground.spriteName = "Shop_16";
 		TweenPosition tp = TweenPosition.Begin(_spritebackground.gameObject, 0.3f, new Vector3(0f, -35f));
-		tp.AddOnFinished(new EventDelegate.Callback(_Event1));
+		tp.AddOnFinished(new EventDelegate.Callback(_OnSlideFinished));
 		TweenAlpha.Begin(_spritebackground.gameObject, 0.5f, 0f);
 		
 		_spriteicon.gameObject.SetActive(false);
@@ -140,7 +140,7 @@ public class cPick : MonoBehaviour {
 	/// Runs when the slide tween ends. It pushes the gift popup onto the back-key stack and clears
 	/// the OPENING lock.
 	/// </summary>
-	private void _Event1()
+	private void _OnSlideFinished()
 	{
 
 		GameObject popup = Instantiate(manager._PopupShopEffect, cManagerMainScene._GetInst()._shopManager.transform);
