@@ -31,17 +31,17 @@ public class cOptionButton : MonoBehaviour
                 // The PlayerPrefs key is the enum member's name as text.
                 _key = string.Format("{0}", _eDateKey.BGMKey);
 
-                string _BGMKey = PlayerPrefs.GetString(_key);
+                string _BGMValue = PlayerPrefs.GetString(_key);
 
                 // PlayerPrefs.GetString returns an empty string for a missing key, so on a first
                 // run the saved value is empty and the "on" sprite is marked. Any non-empty value
                 // means the sound was switched off.
-                if (_BGMKey != string.Empty)
+                if (_BGMValue != string.Empty)
                 {
                     // end BGM
                     _sprites[1].spriteName = "Use";
                 }
-                else if (_BGMKey == string.Empty)
+                else if (_BGMValue == string.Empty)
                 {
                     _sprites[0].spriteName = "Use";
                 }
@@ -51,14 +51,14 @@ public class cOptionButton : MonoBehaviour
             case _eOptionButton.Effect:
                 _key = string.Format("{0}", _eDateKey.EffectKey);
 
-                string _EffectKey = PlayerPrefs.GetString(_key);
+                string _EffectValue = PlayerPrefs.GetString(_key);
 
-                if (_EffectKey != string.Empty)
+                if (_EffectValue != string.Empty)
                 {
                     // end Effect
                     _sprites[1].spriteName = "Use";
                 }
-                else if (_EffectKey == string.Empty)
+                else if (_EffectValue == string.Empty)
                 {
                     // Using Effect
                     _sprites[0].spriteName = "Use";
@@ -105,7 +105,7 @@ public class cOptionButton : MonoBehaviour
             case _eOptionButton.BGM:
                 _key = string.Format("{0}", _eDateKey.BGMKey);
 
-                string _BGMKey = PlayerPrefs.GetString(_key);
+                string _BGMValue = PlayerPrefs.GetString(_key);
             // Both indicators are cleared first so only the chosen one ends up showing "Use".
             _sprites[0].spriteName = "UpgreadNot";
             _sprites[1].spriteName = "UpgreadNot";
@@ -134,7 +134,7 @@ public class cOptionButton : MonoBehaviour
             case _eOptionButton.Effect:
                 _key = string.Format("{0}", _eDateKey.EffectKey);
 
-                string _EffectKey = PlayerPrefs.GetString(_key);
+                string _EffectValue = PlayerPrefs.GetString(_key);
 
             _sprites[0].spriteName = "UpgreadNot";
             _sprites[1].spriteName = "UpgreadNot";
