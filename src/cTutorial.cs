@@ -337,8 +337,7 @@ public class cTutorial : MonoBehaviour {
 			_list[i]._KeyClear();
 		}
 
-		string key = null; 
-		key = string.Format("{0}{1}", _eDateKey.Tutorial, _eScenePlace.Barteria);
+		string key = string.Format("{0}{1}", _eDateKey.Tutorial, _eScenePlace.Barteria);
 		// Any non-empty value counts as done, because _Initalization only tests against
 		// string.Empty.
 		PlayerPrefs.SetString(key, "true");
