@@ -504,8 +504,7 @@ public class cShopManager : MonoBehaviour {
             // Saved and parsed back below in the invariant culture, so a change of device culture
             // between the two does not matter.
             PlayerPrefs.SetString(keystring, today.ToString(CultureInfo.InvariantCulture));
-            System.TimeSpan tommorow =  today - System.DateTime.UtcNow.AddHours(9);
-            zero = tommorow;
+            zero = today - System.DateTime.UtcNow.AddHours(9);
         }
         else
         {
@@ -514,8 +513,7 @@ public class cShopManager : MonoBehaviour {
             // Re-parses the date through the general format, which keeps the time of day.
             now = System.Convert.ToDateTime(dateInfo[0], CultureInfo.InvariantCulture);
             System.DateTime date = System.DateTime.UtcNow.AddHours(9);
-            System.TimeSpan result = now - date;
-            zero = result;
+            zero = now - date;
         }
 
         string _pickkeystring = _eDateKey.PickCount.ToString();
@@ -591,8 +589,7 @@ public class cShopManager : MonoBehaviour {
             today = today.AddMinutes(-today.Minute);
             today = today.AddSeconds(-today.Second);
             PlayerPrefs.SetString(keystring, today.ToString(CultureInfo.InvariantCulture));
-            System.TimeSpan tommorow = today - System.DateTime.UtcNow.AddHours(9);
-            zero = tommorow;
+            zero = today - System.DateTime.UtcNow.AddHours(9);
         }
         else
         {
@@ -600,8 +597,7 @@ public class cShopManager : MonoBehaviour {
             string[] dateInfo = now.GetDateTimeFormats('G', CultureInfo.InvariantCulture);
             now = System.Convert.ToDateTime(dateInfo[0], CultureInfo.InvariantCulture);
             System.DateTime date = System.DateTime.UtcNow.AddHours(9);
-            System.TimeSpan result = now - date;
-            zero = result;
+            zero = now - date;
         }
 
         if (zero.TotalSeconds <= 0)
@@ -660,8 +656,7 @@ public class cShopManager : MonoBehaviour {
             today = today.AddMinutes(-today.Minute);
             today = today.AddSeconds(-today.Second);
             PlayerPrefs.SetString(keystring, today.ToString(CultureInfo.InvariantCulture));
-            System.TimeSpan tommorow = today - System.DateTime.UtcNow.AddHours(9);
-            _timeCount = tommorow;
+            _timeCount = today - System.DateTime.UtcNow.AddHours(9);
         }
         else
         {
@@ -669,8 +664,7 @@ public class cShopManager : MonoBehaviour {
             string[] dateInfo = now.GetDateTimeFormats('G', CultureInfo.InvariantCulture);
             now = System.Convert.ToDateTime(dateInfo[0], CultureInfo.InvariantCulture);
             System.DateTime date = System.DateTime.UtcNow.AddHours(9);
-            System.TimeSpan result = now - date;
-            _timeCount = result;
+            _timeCount = now - date;
         }
     }
 
