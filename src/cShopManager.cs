@@ -491,7 +491,7 @@ public class cShopManager : MonoBehaviour {
         
         // All day math uses UTC+9 rather than the device time zone.
         System.DateTime today = System.DateTime.UtcNow.AddHours(9);
-        System.TimeSpan zero = new System.TimeSpan(1, 0, 0);  //한시간
+        System.TimeSpan timeLeft = new System.TimeSpan(1, 0, 0);  //한시간
         if (sleep == string.Empty)
         {
             // Moves ahead to the next 06:00. For example, at 14:25:10 it adds 16 hours, then strips
@@ -504,7 +504,7 @@ public class cShopManager : MonoBehaviour {
             // Saved and parsed back below in the invariant culture, so a change of device culture
             // between the two does not matter.
             PlayerPrefs.SetString(keystring, today.ToString(CultureInfo.InvariantCulture));
-            zero = today - System.DateTime.UtcNow.AddHours(9);
+            timeLeft = today - System.DateTime.UtcNow.AddHours(9);
         }
         else
         {
@@ -513,7 +513,7 @@ public class cShopManager : MonoBehaviour {
             // Re-parses the date through the general format, which keeps the time of day.
             now = System.Convert.ToDateTime(dateInfo[0], CultureInfo.InvariantCulture);
             System.DateTime date = System.DateTime.UtcNow.AddHours(9);
-            zero = now - date;
+            timeLeft = now - date;
         }
 
         string _pickkeystring = _eDateKey.PickCount.ToString();
@@ -521,7 +521,7 @@ public class cShopManager : MonoBehaviour {
 
         // Once the saved reset time has passed, picks are refilled to 3. The saved time itself is
         // not moved forward here.
-        if (zero.TotalSeconds <= 0)
+        if (timeLeft.TotalSeconds <= 0)
         {
             PlayerPrefs.SetString(_pickkeystring, 3.ToString());
             _pickcount = 3;
@@ -581,7 +581,7 @@ public class cShopManager : MonoBehaviour {
         string keystring = _eDateKey.NowTime.ToString();
         string sleep = PlayerPrefs.GetString(keystring);
         System.DateTime today = System.DateTime.UtcNow.AddHours(9);
-        System.TimeSpan zero = new System.TimeSpan(1, 0, 0);  //한시간
+        System.TimeSpan timeLeft = new System.TimeSpan(1, 0, 0);  //한시간
         if (sleep == string.Empty)
         {
             int sleepcount = (today.Hour < 6 ? 0 : 24) - today.Hour + 6;
@@ -589,7 +589,7 @@ public class cShopManager : MonoBehaviour {
             today = today.AddMinutes(-today.Minute);
             today = today.AddSeconds(-today.Second);
             PlayerPrefs.SetString(keystring, today.ToString(CultureInfo.InvariantCulture));
-            zero = today - System.DateTime.UtcNow.AddHours(9);
+            timeLeft = today - System.DateTime.UtcNow.AddHours(9);
         }
         else
         {
@@ -597,10 +597,10 @@ public class cShopManager : MonoBehaviour {
             string[] dateInfo = now.GetDateTimeFormats('G', CultureInfo.InvariantCulture);
             now = System.Convert.ToDateTime(dateInfo[0], CultureInfo.InvariantCulture);
             System.DateTime date = System.DateTime.UtcNow.AddHours(9);
-            zero = now - date;
+            timeLeft = now - date;
         }
 
-        if (zero.TotalSeconds <= 0)
+        if (timeLeft.TotalSeconds <= 0)
         {
             return true;
         }
