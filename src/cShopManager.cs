@@ -508,12 +508,12 @@ public class cShopManager : MonoBehaviour {
         }
         else
         {
-            System.DateTime now = System.Convert.ToDateTime(sleep, CultureInfo.InvariantCulture);
-            string[] dateInfo = now.GetDateTimeFormats('G', CultureInfo.InvariantCulture);
+            System.DateTime savedTime = System.Convert.ToDateTime(sleep, CultureInfo.InvariantCulture);
+            string[] dateInfo = savedTime.GetDateTimeFormats('G', CultureInfo.InvariantCulture);
             // Re-parses the date through the general format, which keeps the time of day.
-            now = System.Convert.ToDateTime(dateInfo[0], CultureInfo.InvariantCulture);
+            savedTime = System.Convert.ToDateTime(dateInfo[0], CultureInfo.InvariantCulture);
             System.DateTime date = System.DateTime.UtcNow.AddHours(9);
-            timeLeft = now - date;
+            timeLeft = savedTime - date;
         }
 
         string _pickkeystring = _eDateKey.PickCount.ToString();
@@ -593,11 +593,11 @@ public class cShopManager : MonoBehaviour {
         }
         else
         {
-            System.DateTime now = System.Convert.ToDateTime(sleep, CultureInfo.InvariantCulture);
-            string[] dateInfo = now.GetDateTimeFormats('G', CultureInfo.InvariantCulture);
-            now = System.Convert.ToDateTime(dateInfo[0], CultureInfo.InvariantCulture);
+            System.DateTime savedTime = System.Convert.ToDateTime(sleep, CultureInfo.InvariantCulture);
+            string[] dateInfo = savedTime.GetDateTimeFormats('G', CultureInfo.InvariantCulture);
+            savedTime = System.Convert.ToDateTime(dateInfo[0], CultureInfo.InvariantCulture);
             System.DateTime date = System.DateTime.UtcNow.AddHours(9);
-            timeLeft = now - date;
+            timeLeft = savedTime - date;
         }
 
         if (timeLeft.TotalSeconds <= 0)
@@ -660,11 +660,11 @@ public class cShopManager : MonoBehaviour {
         }
         else
         {
-            System.DateTime now = System.Convert.ToDateTime(sleep, CultureInfo.InvariantCulture);
-            string[] dateInfo = now.GetDateTimeFormats('G', CultureInfo.InvariantCulture);
-            now = System.Convert.ToDateTime(dateInfo[0], CultureInfo.InvariantCulture);
+            System.DateTime savedTime = System.Convert.ToDateTime(sleep, CultureInfo.InvariantCulture);
+            string[] dateInfo = savedTime.GetDateTimeFormats('G', CultureInfo.InvariantCulture);
+            savedTime = System.Convert.ToDateTime(dateInfo[0], CultureInfo.InvariantCulture);
             System.DateTime date = System.DateTime.UtcNow.AddHours(9);
-            _timeCount = now - date;
+            _timeCount = savedTime - date;
         }
     }
 
