@@ -517,7 +517,7 @@ public class cShopManager : MonoBehaviour {
         }
 
         string _pickkeystring = _eDateKey.PickCount.ToString();
-        string _rplangerst = PlayerPrefs.GetString(_pickkeystring);
+        string _pickvalue = PlayerPrefs.GetString(_pickkeystring);
 
         // Once the saved reset time has passed, picks are refilled to 3. The saved time itself is
         // not moved forward here.
@@ -527,14 +527,14 @@ public class cShopManager : MonoBehaviour {
             _pickcount = 3;
         }
 
-        if (_rplangerst == string.Empty)
+        if (_pickvalue == string.Empty)
         {
             PlayerPrefs.SetString(_pickkeystring, 3.ToString());
             _pickcount = 3;
         }
         else
         {
-            // Reads the key again instead of using _rplangerst, so a refill just written above is
+            // Reads the key again instead of using _pickvalue, so a refill just written above is
             // picked up.
             _pickcount = int.Parse(PlayerPrefs.GetString(_pickkeystring));
         }
