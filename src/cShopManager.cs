@@ -167,8 +167,7 @@ public class cShopManager : MonoBehaviour {
         _labelsmoney[4].text = cPurchasing._GetInst()._GetStoreController("superm_ruby_12500");
 
         // Picks the pick banner sprite for the current language, for example "Pick_Korean".
-        string _temp = "Pick_" + LanguageManager.GetInstance().GetLanguage();
-        _pick_a.spriteName = _temp;
+        _pick_a.spriteName = "Pick_" + LanguageManager.GetInstance().GetLanguage();
         // If the sprite name is still empty after assignment, fall back to the Korean banner.
         if (_pick_a.spriteName == string.Empty) { _pick_a.spriteName = "Pick_Korean"; }
     }
