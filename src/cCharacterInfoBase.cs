@@ -65,7 +65,7 @@ public class cCharacterInfoBase
         if (Array.IndexOf(notice, ((int)_number).ToString()) < 0)
             cRoot._GetInst()._GetNotice(_eScenePlace.MushRoom)._AddList((int)_number);
         if (first)
-            cRoot._GetInst()._listAch[10]._AddCount();
+            cRoot._GetInst()._listAch[(int)eAchievement.MushRoomCollection]._AddCount();
     }
 
     public void _LevelUP()
