@@ -26,7 +26,7 @@ public class cDefenceGameUI : MonoBehaviour {
     public void _HomeButtom()
     {
         cRoot._GetInst()._loadScene = _eGameRule.MainScene;
-        SceneManager.LoadScene(1);
+        SceneManager.LoadScene((int)_eGameRule.Loding);
     }
 
     //시간감소
