@@ -399,7 +399,7 @@ public class cGoogldPlayService : UnityEngine.MonoBehaviour {
 			///구글 로그인 끝나면 씬전환
 			cRoot._GetInst()._loadScene = _eGameRule.MainScene;     //선택한 씬 저장
         	// Build index 0 is loaded, with MainScene recorded in cRoot as the target.
-        	UnityEngine.SceneManagement.SceneManager.LoadScene(0);
+        	UnityEngine.SceneManagement.SceneManager.LoadScene((int)_eGameRule.HomeScene);
         }
     }	
 
