@@ -200,33 +200,33 @@ public class cGoogldPlayService : UnityEngine.MonoBehaviour {
 
 		// The order of these fourteen strings is the save format. StringToGameData reads them back
 		// by position 0 to 13, so a new section has to be added at the end, and in both places.
-		string aa = GameDataToString(CloudVariables._CloudVariablesKey.MONEY);	
-		string bb = GameDataToString(CloudVariables._CloudVariablesKey.BARINFO);
+		string money = GameDataToString(CloudVariables._CloudVariablesKey.MONEY);	
+		string barInfo = GameDataToString(CloudVariables._CloudVariablesKey.BARINFO);
 		
-		string cc = GameDataToString(CloudVariables._CloudVariablesKey.MUSHLEVELINFO);
-		string dd = GameDataToString(CloudVariables._CloudVariablesKey.MUSHGAUGEINFO );
-		string ee = GameDataToString(CloudVariables._CloudVariablesKey.STAGEINFO);
-		string ff = GameDataToString(CloudVariables._CloudVariablesKey.FARMINFO );	
+		string mushLevelInfo = GameDataToString(CloudVariables._CloudVariablesKey.MUSHLEVELINFO);
+		string mushGaugeInfo = GameDataToString(CloudVariables._CloudVariablesKey.MUSHGAUGEINFO );
+		string stageInfo = GameDataToString(CloudVariables._CloudVariablesKey.STAGEINFO);
+		string farmInfo = GameDataToString(CloudVariables._CloudVariablesKey.FARMINFO );	
 
-		string gg = GameDataToString(CloudVariables._CloudVariablesKey.KINDINFO);
-		string hh = GameDataToString(CloudVariables._CloudVariablesKey.JOBINFO);
-		string ii = GameDataToString(CloudVariables._CloudVariablesKey.PICKCOUNT);
-		string jj = GameDataToString(CloudVariables._CloudVariablesKey.ACHLEVEL);
+		string kindInfo = GameDataToString(CloudVariables._CloudVariablesKey.KINDINFO);
+		string jobInfo = GameDataToString(CloudVariables._CloudVariablesKey.JOBINFO);
+		string pickCount = GameDataToString(CloudVariables._CloudVariablesKey.PICKCOUNT);
+		string achLevel = GameDataToString(CloudVariables._CloudVariablesKey.ACHLEVEL);
 
-		string kk = GameDataToString(CloudVariables._CloudVariablesKey.ACHCOUNT);
-		string ll = GameDataToString(CloudVariables._CloudVariablesKey.TUTORIAL);
-		string mm = GameDataToString(CloudVariables._CloudVariablesKey.BATTLEDECKBUY);
-		string nn = GameDataToString(CloudVariables._CloudVariablesKey.LIFE);
+		string achCount = GameDataToString(CloudVariables._CloudVariablesKey.ACHCOUNT);
+		string tutorial = GameDataToString(CloudVariables._CloudVariablesKey.TUTORIAL);
+		string battleDeckBuy = GameDataToString(CloudVariables._CloudVariablesKey.BATTLEDECKBUY);
+		string life = GameDataToString(CloudVariables._CloudVariablesKey.LIFE);
 
 
         // The format has 27 placeholders: 14 sections with 13 "\n" separators between them and
         // none at the end. A section that itself contained a newline would shift every later
         // section by one position on load.
         string savedData = string.Format("{0}{1}{2}{3}{4}{5}{6}{7}{8}{9}{10}{11}{12}{13}{14}{15}{16}{17}{18}{19}{20}{21}{22}{23}{24}{25}{26}", 
-							aa, "\n", bb, "\n", 
-							cc, "\n", dd, "\n", ee, "\n", ff, "\n", 
-							gg, "\n", hh, "\n", ii, "\n", jj, "\n", 
-							kk, "\n", ll, "\n", mm, "\n", nn
+							money, "\n", barInfo, "\n", 
+							mushLevelInfo, "\n", mushGaugeInfo, "\n", stageInfo, "\n", farmInfo, "\n", 
+							kindInfo, "\n", jobInfo, "\n", pickCount, "\n", achLevel, "\n", 
+							achCount, "\n", tutorial, "\n", battleDeckBuy, "\n", life
 							);
 
         // ASCII keeps only 7-bit characters, and any other character is written as '?'. The reader
