@@ -119,17 +119,13 @@ public class cFarmManager : MonoBehaviour {
 
         GameObject popup = Instantiate(_popupCulture, transform);
         cPopupAndBackKey._GetInst()._stackObject.Push(popup);
-        cFarmPopupCulture de = popup.GetComponent<cFarmPopupCulture>();
-
-        de._Init(kind._number, kind._GetCount());
+        popup.GetComponent<cFarmPopupCulture>()._Init(kind._number, kind._GetCount());
 
     }
 
     public GameObject _PopupGift()
     {
-        GameObject popup = Instantiate(_popupGift, transform);
-
-        return popup;
+        return Instantiate(_popupGift, transform);
     }
 
     public GameObject _PopupCompletion(cFarm farm)
