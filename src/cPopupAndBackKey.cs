@@ -77,14 +77,12 @@ public class cPopupAndBackKey : MonoBehaviour {         //인스펙터에 넣기
                     //104 evolution
                     if (_stackObject.Peek().name.Equals("104.PopupEvolution(Clone)"))
                     {
-                        cPopupEvolution tempPopup = _stackObject.Peek().GetComponent<cPopupEvolution>();
-                        tempPopup._Close();
+                        _stackObject.Peek().GetComponent<cPopupEvolution>()._Close();
                     }
                     //106.shop 뽀개기
                     else if (_stackObject.Peek().name.Equals("106.PopupShopPickEffect(Clone)"))
                     {
-                        cPopupShopEffectGift tempPopup = _stackObject.Peek().GetComponent<cPopupShopEffectGift>();
-                        tempPopup._TouchEnable();
+                        _stackObject.Peek().GetComponent<cPopupShopEffectGift>()._TouchEnable();
                     }
                     else if (_stackObject.Peek().name.Equals("100.PopupTutorial(Clone)"))   //100
                     {
