@@ -196,7 +196,7 @@ public class cPopupMiniGame : MonoBehaviour {
 		else
 		{
 			_ObjBallGame.SetActive(false);
-			TweenPosition tween = TweenPosition.Begin(_ObjDefenceGame, 0.2f, new Vector3(0, 375));
+			TweenPosition.Begin(_ObjDefenceGame, 0.2f, new Vector3(0, 375));
 			_ObjDefenceGameClearInfo.SetActive(true);
 			
 			for(int i = 0; i < _TPDefenceGameClearInfos.Count; i++)
