@@ -80,7 +80,7 @@ public class cTutorialSub : MonoBehaviour
                 if(cMainGame._GetInst()!=null)
                 {
                     cMainGame._GetInst()._ManagerSound._GetSound().PlayOneShot(_tutorial._uitutoclip);
-                    // For indices 2 through 11 the marker is dismissed with no popup and _ASD is
+                    // For indices 2 through 11 the marker is dismissed with no popup and _NextStep is
                     // called, and this component stays enabled for further taps.
                     if (_tutorial._index == 2 || _tutorial._index == 3 || _tutorial._index == 4 || _tutorial._index == 5 || _tutorial._index == 6 || _tutorial._index == 7 || _tutorial._index == 8 || _tutorial._index == 9 || _tutorial._index == 10 || _tutorial._index == 11)
                     {
@@ -88,7 +88,7 @@ public class cTutorialSub : MonoBehaviour
                         {
                         }
                         DestroyObject(hit.collider.gameObject);
-                        _tutorial._ASD();
+                        _tutorial._NextStep();
                     }
                     else
                     {

@@ -38,11 +38,11 @@ public class cPopupTutorial : MonoBehaviour
 
         UICamera.eventHandler.eventType = UICamera.EventType.UI_2D; //이걸넣어준이유 uilable클릭시이벤트에서 uicamera닫히게한다음 popuptutorial에 마우스able 안할시 스킵버튼 눌려진상태 유지함
 
-        // The main game resumes the tutorial through _ASD; elsewhere the tutorial component is
+        // The main game resumes the tutorial through _NextStep; elsewhere the tutorial component is
         // re-enabled and info buttons unlocked.
         if (cMainGame._GetInst() != null)
         {
-            _tutorialsub._tutorial._ASD();
+            _tutorialsub._tutorial._NextStep();
         }
         else
         {

@@ -96,14 +96,14 @@ public class cTutorial : MonoBehaviour {
 				GetComponent<cTutorialSub>().enabled = true;
 			}
 			
-			// Step 16 waits for the clear screen. _ASD is called here, not from a click, so the
+			// Step 16 waits for the clear screen. _NextStep is called here, not from a click, so the
 			// step advances exactly when _GameClearUI becomes active.
 			if(_index == 16)
 			{
 				UICamera.eventHandler.eventType = UICamera.EventType.UI_2D;
 				if(cGameUIManager._GetInst()._GameClearUI.activeSelf)
 				{
-					_ASD();
+					_NextStep();
 				}
 			}
 			
@@ -120,7 +120,7 @@ public class cTutorial : MonoBehaviour {
 	/// _Initalization. _list[0]._exc reactivates the first bubble's object each step. Values past
 	/// 20 fall through the switch and do nothing.
 	/// </summary>
-	public void _ASD()
+	public void _NextStep()
 	{
 		switch (_index) {
 		// Even steps 0 to 10 open a create slot over one map tile each, in order 20, 18, 19, 21,
@@ -496,7 +496,7 @@ public class cTutorial : MonoBehaviour {
 
 
 			// These pairs of "1" and "2" bubbles mark the two taps of each slot step, one pair per
-			// map tile. Their x offsets follow the tile order used in _ASD.
+			// map tile. Their x offsets follow the tile order used in _NextStep.
 			cTutorialBase test3 = new cTutorialBase("1", cGameUIManager._GetInst().transform, new Vector2(-305, 0), _eScenePlace.Barteria);
 			test3._exc._GetObj().SetActive (false);
 			_list.Add (test3 );
