@@ -361,7 +361,7 @@ public class cMushRoom : MonoBehaviour
 
         // If the check reports true the card stays in the battle deck and its state label is left
         // unchanged.
-        if (cManagerMainScene._GetInst()._mushroomWindow._IsThereMoreThanOneCard())
+        if (cManagerMainScene._GetInst()._mushroomWindow._IsLastCard())
             return;
 
         _belong = cManagerMainScene._GetInst()._mushroomWindow._GridAdd(_MushRoomBelong.OutBattDeckInCardDeck, this.transform, this);

@@ -90,7 +90,7 @@ public class cMushRoomWindows : MonoBehaviour
     /// <summary>
     /// True while the battle deck holds one card or none, so its last card cannot be taken out.
     /// </summary>
-    public bool _IsThereMoreThanOneCard()
+    public bool _IsLastCard()
     {
         return _battleDeckList.FindAll(deck => deck._base != null).Count <= 1;
     }
