@@ -26,15 +26,15 @@ public class cBatInfomation : cBarInfomation
 
         // An empty string means never bought; otherwise the stored level is parsed and the weapon
         // is open.
-        string expression = PlayerPrefs.GetString(_eDateKey.BatKey.ToString());
+        string savedLevel = PlayerPrefs.GetString(_eDateKey.BatKey.ToString());
 
-        if (expression == string.Empty)
+        if (savedLevel == string.Empty)
         {
             _level = 0;
         }
         else
         {
-            _level = int.Parse(expression);
+            _level = int.Parse(savedLevel);
             _open = true;
         }
 

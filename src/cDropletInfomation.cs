@@ -27,15 +27,15 @@ public class cDropletInfomation : cBarInfomation
 
         // An empty result means the weapon was never bought; stored text has to be an integer for
         // int.Parse.
-        string expression = PlayerPrefs.GetString(_eDateKey.DropletKey.ToString());
+        string savedLevel = PlayerPrefs.GetString(_eDateKey.DropletKey.ToString());
 
-        if (expression == string.Empty)
+        if (savedLevel == string.Empty)
         {
             _level = 0;
         }
         else
         {
-            _level = int.Parse(expression);
+            _level = int.Parse(savedLevel);
             _open = true;
         }
 

@@ -26,15 +26,15 @@ public class cLightningInfomation : cBarInfomation
 
         // An empty string means never bought; any stored number restores both the level and the
         // open state.
-        string expression = PlayerPrefs.GetString(_eDateKey.LightningKey.ToString());
+        string savedLevel = PlayerPrefs.GetString(_eDateKey.LightningKey.ToString());
 
-        if (expression == string.Empty)
+        if (savedLevel == string.Empty)
         {
             _level = 0;
         }
         else
         {
-            _level = int.Parse(expression);
+            _level = int.Parse(savedLevel);
             _open = true;
         }
 

@@ -29,9 +29,9 @@ public class cNormalInfomation : cBarInfomation
 
         // A missing key reads back as an empty string, which means never bought; any stored value,
         // including "0", marks it open.
-        string expression = PlayerPrefs.GetString(_eDateKey.NormalKey.ToString());
+        string savedLevel = PlayerPrefs.GetString(_eDateKey.NormalKey.ToString());
 
-        if (expression == string.Empty)
+        if (savedLevel == string.Empty)
         {
             _level = 0;
         }
@@ -39,7 +39,7 @@ public class cNormalInfomation : cBarInfomation
         {
             // int.Parse throws if the stored text is not a number, so only digits should ever be
             // written under this key.
-            _level = int.Parse(expression);
+            _level = int.Parse(savedLevel);
             _open = true;
         }
     }

@@ -25,15 +25,15 @@ public class cSpikyInfomation : cBarInfomation
         };
 
         // An empty string means the key was never written and the weapon is still locked.
-        string expression = PlayerPrefs.GetString(_eDateKey.SpikyKey.ToString());
+        string savedLevel = PlayerPrefs.GetString(_eDateKey.SpikyKey.ToString());
 
-        if (expression == string.Empty)
+        if (savedLevel == string.Empty)
         {
             _level = 0;
         }
         else
         {
-            _level = int.Parse(expression);
+            _level = int.Parse(savedLevel);
             _open = true;
         }
 

@@ -26,15 +26,15 @@ public class cSwordInfomation : cBarInfomation
 
         // An empty string means the weapon is locked; any stored number restores the level and
         // marks it open.
-        string expression = PlayerPrefs.GetString(_eDateKey.SwordKey.ToString());
+        string savedLevel = PlayerPrefs.GetString(_eDateKey.SwordKey.ToString());
 
-        if (expression == string.Empty)
+        if (savedLevel == string.Empty)
         {
             _level = 0;
         }
         else
         {
-            _level = int.Parse(expression);
+            _level = int.Parse(savedLevel);
             _open = true;
         }
 
