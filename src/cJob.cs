@@ -233,7 +233,7 @@ public class cJob : MonoBehaviour {
     /// </summary>
     public void _ImmedateCommit()
     {
-        cRoot._GetInst()._listAch[8]._AddCount();
+        cRoot._GetInst()._listAch[(int)eAchievement.Job]._AddCount();
         string str = string.Format("{0}{1}{2}",
                         _eDateKey.Job.ToString(),
                         _number,

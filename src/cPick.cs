@@ -123,16 +123,16 @@ public class cPick : MonoBehaviour {
 		_spriteicon.gameObject.SetActive(false);
 		_labelValue.gameObject.SetActive(false);
 
-		// Every open counts toward achievement 0. Opening the manager's first-prize card also
-		// counts toward achievement 1.
+		// Every open counts toward the Pick achievement. Opening the manager's first-prize card
+		// also counts toward the PickGood achievement.
 		if(manager._GetFirstPrize()._db._GetIndex()._index == _db._GetIndex()._index)
 		{
-			cRoot._GetInst()._listAch[1]._AddCount();
-			cRoot._GetInst()._listAch[0]._AddCount();
+			cRoot._GetInst()._listAch[(int)eAchievement.PickGood]._AddCount();
+			cRoot._GetInst()._listAch[(int)eAchievement.Pick]._AddCount();
 		}
 		else
 		{
-			cRoot._GetInst()._listAch[0]._AddCount();
+			cRoot._GetInst()._listAch[(int)eAchievement.Pick]._AddCount();
 		}
 
 	}

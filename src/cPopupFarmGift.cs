@@ -29,7 +29,7 @@ public class cPopupFarmGift : MonoBehaviour
     {
         _labelGetCardCount.text = "+" + culture._GetPices().ToString();
         _labelGetCardCount.gameObject.SetActive(false);
-        cRoot._GetInst()._listAch[12]._AddCount();
+        cRoot._GetInst()._listAch[(int)eAchievement.Farm]._AddCount();
         // The farm state is rolled back here, before the loop, and _ExcDelete runs once per card
         // inside it.
         cManagerMainScene._GetInst()._farmManager._RollBack();

@@ -403,7 +403,7 @@ public class cTutorial : MonoBehaviour {
 		if (cManagerMainScene._GetInst () != null) {
 
 			cTutorialBase barteria = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_1"), cManagerMainScene._GetInst()._barteriamanager._Border, new Vector2(400, 700), _eScenePlace.Barteria);
-			cTutorialBase barteriatest2 = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_2"), cManagerMainScene._GetInst()._BottomButtonList[0]._listtween[0].transform, new Vector2(75, 45), _eScenePlace.Barteria);
+			cTutorialBase barteriatest2 = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_2"), cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Barteria]._listtween[0].transform, new Vector2(75, 45), _eScenePlace.Barteria);
 
 			key = string.Format("{0}{1}", _eDateKey.Tutorial, _eScenePlace.Barteria);
 			// Each area is keyed by the Tutorial prefix plus the place name. These keys must match
@@ -440,11 +440,11 @@ public class cTutorial : MonoBehaviour {
 				_list.Add (mushroomtest2);
 			}
 
-			cTutorialBase farm = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_7"), cManagerMainScene._GetInst()._BottomButtonList[4]._listtween[0].transform, new Vector2(-385, -115), _eScenePlace.Farm);
+			cTutorialBase farm = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_7"), cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._listtween[0].transform, new Vector2(-385, -115), _eScenePlace.Farm);
 			// The second and third farm bubbles anchor to the same tween and differ only by
 			// offset.
-			cTutorialBase farmtest2 = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_8"), cManagerMainScene._GetInst()._BottomButtonList[4]._listtween[1].transform, new Vector2(-20, 85), _eScenePlace.Farm);
-			cTutorialBase farmtest3 = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_9"), cManagerMainScene._GetInst()._BottomButtonList[4]._listtween[1].transform, new Vector2(275, 85), _eScenePlace.Farm);
+			cTutorialBase farmtest2 = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_8"), cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._listtween[1].transform, new Vector2(-20, 85), _eScenePlace.Farm);
+			cTutorialBase farmtest3 = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_9"), cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._listtween[1].transform, new Vector2(275, 85), _eScenePlace.Farm);
 			
 			key = string.Format("{0}{1}", _eDateKey.Tutorial, _eScenePlace.Farm);
 			if (PlayerPrefs.GetString(key) != string.Empty) {
@@ -457,8 +457,8 @@ public class cTutorial : MonoBehaviour {
 				_list.Add (farmtest3);
 			}
 			
-			cTutorialBase job = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_10"), cManagerMainScene._GetInst()._BottomButtonList[5]._listtween[0].transform, new Vector2(-385, 200), _eScenePlace.Job);
-			cTutorialBase jobtest2 = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_11"), cManagerMainScene._GetInst()._BottomButtonList[5]._listtween[0].transform, new Vector2(170, 30), _eScenePlace.Job);
+			cTutorialBase job = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_10"), cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Job]._listtween[0].transform, new Vector2(-385, 200), _eScenePlace.Job);
+			cTutorialBase jobtest2 = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_11"), cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Job]._listtween[0].transform, new Vector2(170, 30), _eScenePlace.Job);
 
 			key = string.Format("{0}{1}", _eDateKey.Tutorial, _eScenePlace.Job);
 			if (PlayerPrefs.GetString(key) != string.Empty) {
@@ -469,9 +469,9 @@ public class cTutorial : MonoBehaviour {
 				_list.Add (jobtest2);
 			}
 
-			cTutorialBase shop = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_12"), cManagerMainScene._GetInst()._BottomButtonList[6]._listtween[0].transform, new Vector2(-333, -125), _eScenePlace.Shop);
-			cTutorialBase shoptest2 = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_13"), cManagerMainScene._GetInst()._BottomButtonList[6]._listtween[1].transform, new Vector2(-365, 80), _eScenePlace.Shop);
-			cTutorialBase shoptest3 = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_14"), cManagerMainScene._GetInst()._BottomButtonList[6]._listtween[2].transform, new Vector2(-430, 80), _eScenePlace.Shop);
+			cTutorialBase shop = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_12"), cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Shop]._listtween[0].transform, new Vector2(-333, -125), _eScenePlace.Shop);
+			cTutorialBase shoptest2 = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_13"), cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Shop]._listtween[1].transform, new Vector2(-365, 80), _eScenePlace.Shop);
+			cTutorialBase shoptest3 = new cTutorialBase(LanguageManager.GetInstance().GetWord("#Tuto_14"), cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Shop]._listtween[2].transform, new Vector2(-430, 80), _eScenePlace.Shop);
 
 			key = string.Format("{0}{1}", _eDateKey.Tutorial, _eScenePlace.Shop);
 			if (PlayerPrefs.GetString(key) != string.Empty) {
